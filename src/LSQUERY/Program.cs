@@ -1,0 +1,31 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using System.Runtime.InteropServices;
+
+namespace LSQUERY
+{
+    static class Program
+    {
+
+        // Called When Running Program which is compiled as EXE from command prompts
+
+        const int ATTACH_PARENT_PROCESS = -1;
+
+        [DllImport("kernel32.dll")]
+        static extern bool AttachConsole(int dwProcessId);
+
+
+        /// Summ: The main entry point for the application.
+
+        [STAThread]
+        static void Main()
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            AttachConsole(ATTACH_PARENT_PROCESS);
+            Application.Run(new Form1());
+        }
+
+    }
+}
