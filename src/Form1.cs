@@ -13,7 +13,7 @@ using System.Text.RegularExpressions;
 
 using ICSharpCode.SharpZipLib.Zip;
 
-using UpdateDialog;
+using LSQueryAdvanced;
   
 
 

@@ -538,9 +538,9 @@ namespace LSQUERY
             try
             {
                 ServiceController sc = new ServiceController("CitrixWebServicesforLicensing");
-                GlobalServicesClass.g_CitrixWebServicesforLicensingDisplayName = sc.DisplayName.ToString();
-                GlobalServicesClass.g_CitrixWebServicesforLicensingName = sc.ServiceName.ToString();
-                GlobalServicesClass.g_CitrixWebServicesforLicensingStatus = sc.Status.ToString();
+                GlobalServicesClass.g_ObrotroWebServicesforLicensingDisplayName = sc.DisplayName.ToString();
+                GlobalServicesClass.g_ObrotroWebServicesforLicensingName = sc.ServiceName.ToString();
+                GlobalServicesClass.g_ObrotroWebServicesforLicensingStatus = sc.Status.ToString();
             }
             catch
             {
@@ -553,11 +553,11 @@ namespace LSQUERY
                     Registry.LocalMachine.CreateSubKey("SYSTEM\\CurrentControlSet\\services\\CitrixWebServicesforLicensing");
                 if (localMachine != null)
                 {
-                    GlobalServicesClass.g_CitrixWebServicesforLicensingLogonAs = localMachine.GetValue("ObjectName").ToString();
+                    GlobalServicesClass.g_ObrotroWebServicesforLicensingLogonAs = localMachine.GetValue("ObjectName").ToString();
 
-                    GlobalServicesClass.g_CitrixWebServicesforLicensingstartType = localMachine.GetValue("Start").ToString();
+                    GlobalServicesClass.g_ObrotroWebServicesforLicensingstartType = localMachine.GetValue("Start").ToString();
                    
-                    GlobalServicesClass.g_CitrixWebServicesforLicensingDelayedAutoStart = localMachine.GetValue("DelayedAutoStart").ToString();
+                    GlobalServicesClass.g_ObrotroWebServicesforLicensingDelayedAutoStart = localMachine.GetValue("DelayedAutoStart").ToString();
                     localMachine.Close();
                 }
             }

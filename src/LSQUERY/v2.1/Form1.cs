@@ -76,6 +76,102 @@ namespace LSQUERY
                 set { p_LSInstallDir = value; }
             }
             #endregion
+            #region GlobalOperatingSystemVersion
+            static object p_operatingSystemVersion = "";
+            public static object g_operatingSystemVersion
+            {
+                get { return p_operatingSystemVersion; }
+                set { p_operatingSystemVersion = value; }
+            }
+            #endregion
+            #region GlobalOperatingSystemversionNumber
+            static object p_operatingSystemversionNumber = "";
+            public static object g_operatingSystemversionNumber
+            {
+                get { return p_operatingSystemversionNumber; }
+                set { p_operatingSystemversionNumber = value; }
+            }
+            #endregion
+            #region GlobalCountryCode
+            static object p_countryCode = "";
+            public static object g_countryCode
+            {
+                get { return p_countryCode; }
+                set { p_countryCode = value; }
+            }
+            #endregion
+            #region GlobalCaption
+            static object p_Caption = "";
+            public static object g_Caption
+            {
+                get { return p_Caption; }
+                set { p_Caption = value; }
+            }
+            #endregion
+            #region GlobalCSDVersion
+            static object p_csdVersion = "";
+            public static object g_csdVersion
+            {
+                get { return p_csdVersion; }
+                set { p_csdVersion = value; }
+            }
+            #endregion
+            #region GlobalTotalphysicalMemory
+            static object p_totalphysicalMemory = "";
+            public static object g_totalphysicalMemory
+            {
+                get { return p_totalphysicalMemory; }
+                set { p_totalphysicalMemory = value; }
+            }
+            #endregion
+            #region GlobalTotalphysicalMemoryGB
+            static long p_totalphysicalMemoryGB = 0;
+            public static long g_totalphysicalMemoryGB
+            {
+                get { return p_totalphysicalMemoryGB; }
+                set { p_totalphysicalMemoryGB = value; }
+            }
+            #endregion
+            #region GlobalSystemType
+            static object p_systemType = "";
+            public static object g_systemType
+            {
+                get { return p_systemType; }
+                set { p_systemType = value; }
+            }
+            #endregion
+            #region GlobalProcessorName
+            static string p_processorName = "";
+            public static string g_processorName
+            {
+                get { return p_processorName; }
+                set { p_processorName = value; }
+            }
+            #endregion
+            #region GlobalBiosManufact
+            static string p_biosManufact = "";
+            public static string g_biosManufact
+            {
+                get { return p_biosManufact; }
+                set { p_biosManufact = value; }
+            }
+            #endregion
+            #region GlobalBiosVersion
+            static string p_biosVersion = "";
+            public static string g_biosVersion
+            {
+                get { return p_biosVersion; }
+                set { p_biosVersion = value; }
+            }
+            #endregion
+            #region GlobalBiosSerialnum
+            static string p_biosSerialnum = "";
+            public static string g_biosSerialnum
+            {
+                get { return p_biosSerialnum; }
+                set { p_biosSerialnum = value; }
+            }
+            #endregion
         }
 
         public class GlobalServicesClass

@@ -129,12 +129,12 @@ namespace LSQUERY
 
                     // CitrixWebServicesforLicensing
                     writer.WriteStartElement("Service");
-                    writer.WriteElementString("DisplayName", GlobalServicesClass.g_CitrixWebServicesforLicensingDisplayName.ToString());
-                    writer.WriteElementString("ServiceName", GlobalServicesClass.g_CitrixWebServicesforLicensingName.ToString());
-                    writer.WriteElementString("Status", GlobalServicesClass.g_CitrixWebServicesforLicensingStatus.ToString());
-                    writer.WriteElementString("StartType", GlobalServicesClass.g_CitrixWebServicesforLicensingstartType.ToString());
-                    writer.WriteElementString("DelayedAutoStart", GlobalServicesClass.g_CitrixWebServicesforLicensingDelayedAutoStart.ToString());
-                    writer.WriteElementString("LogonAs", GlobalServicesClass.g_CitrixWebServicesforLicensingLogonAs.ToString());
+                    writer.WriteElementString("DisplayName", GlobalServicesClass.g_ObrotroWebServicesforLicensingDisplayName.ToString());
+                    writer.WriteElementString("ServiceName", GlobalServicesClass.g_ObrotroWebServicesforLicensingName.ToString());
+                    writer.WriteElementString("Status", GlobalServicesClass.g_ObrotroWebServicesforLicensingStatus.ToString());
+                    writer.WriteElementString("StartType", GlobalServicesClass.g_ObrotroWebServicesforLicensingstartType.ToString());
+                    writer.WriteElementString("DelayedAutoStart", GlobalServicesClass.g_ObrotroWebServicesforLicensingDelayedAutoStart.ToString());
+                    writer.WriteElementString("LogonAs", GlobalServicesClass.g_ObrotroWebServicesforLicensingLogonAs.ToString());
                     writer.WriteEndElement();
 
                     //Closing Elements
@@ -259,7 +259,7 @@ namespace LSQUERY
 
                     this.Invoke((MethodInvoker)delegate ()
                     {
-                        GlobalSystemInfoClass.g_hostName = queryObj["Name"];
+                        GlobalSystemInfoClass.g_hostName = queryObj["Name"].ToString();
                         File.AppendAllText(GlobalSystemInfoClass.g_SysInfoRptName, "HostName" + "\t" + GlobalSystemInfoClass.g_hostName + System.Environment.NewLine);
                         GlobalSystemInfoClass.g_systemType = queryObj["SystemType"];
                         File.AppendAllText(GlobalSystemInfoClass.g_SysInfoRptName, "SystemType" + "\t" + GlobalSystemInfoClass.g_systemType + System.Environment.NewLine);
@@ -288,7 +288,7 @@ namespace LSQUERY
                 {
                     this.Invoke((MethodInvoker)delegate ()
                     {
-                        GlobalSystemInfoClass.g_hostName = queryObj["Name"];
+                        GlobalSystemInfoClass.g_hostName = queryObj["Name"].ToString();
                         GlobalSystemInfoClass.g_totalphysicalMemory = queryObj["TotalPhysicalMemory"];
                         GlobalSystemInfoClass.g_totalphysicalMemoryGB = Convert.ToInt64(GlobalSystemInfoClass.g_totalphysicalMemory) / (1024 * 1024 * 1024);
                         GlobalSystemInfoClass.g_systemType = queryObj["SystemType"];
