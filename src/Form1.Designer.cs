@@ -444,7 +444,8 @@ namespace LSQUERY
             // 
             // tbUDADMIN
             // 
-            this.tbUDADMIN.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tbUDADMIN.Location = new System.Drawing.Point(6, 19);
+            this.tbUDADMIN.Size = new System.Drawing.Size(295, 255);
             this.tbUDADMIN.Multiline = true;
             this.tbUDADMIN.ReadOnly = true;
             this.tbUDADMIN.ScrollBars = System.Windows.Forms.ScrollBars.Both;

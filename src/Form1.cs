@@ -136,7 +136,7 @@ namespace LSQUERY
 
             string fileContents = reader.ReadToEnd();
 
-            string[] lines = fileContents.Split("\r".ToCharArray());
+            string[] lines = fileContents.Split(new[] { Environment.NewLine }, StringSplitOptions.None);
             foreach (string line in lines)
             {
                 string[] tokens = line.Split(delimiter.ToCharArray());
@@ -282,7 +282,7 @@ namespace LSQUERY
 
             string fileContents = reader.ReadToEnd();
 
-            string[] lines = fileContents.Split("\r".ToCharArray());
+            string[] lines = fileContents.Split(new[] { Environment.NewLine }, StringSplitOptions.None);
             foreach (string line in lines)
             {
                 string[] tokens = line.Split(delimiter.ToCharArray());
@@ -330,7 +330,7 @@ namespace LSQUERY
 
             string fileContents = reader.ReadToEnd();
 
-            string[] lines = fileContents.Split("\r".ToCharArray());
+            string[] lines = fileContents.Split(new[] { Environment.NewLine }, StringSplitOptions.None);
             foreach (string line in lines)
             {
                 string[] tokens = line.Split(delimiter.ToCharArray());
@@ -379,7 +379,7 @@ namespace LSQUERY
 
             string fileContents = reader.ReadToEnd();
 
-            string[] lines = fileContents.Split("\r".ToCharArray());
+            string[] lines = fileContents.Split(new[] { Environment.NewLine }, StringSplitOptions.None);
             foreach (string line in lines)
             {
                 string[] tokens = line.Split(delimiter.ToCharArray());
@@ -452,7 +452,7 @@ namespace LSQUERY
 
             string fileContents = reader.ReadToEnd();
 
-            string[] lines = fileContents.Split("\r".ToCharArray());
+            string[] lines = fileContents.Split(new[] { Environment.NewLine }, StringSplitOptions.None);
             foreach (string line in lines)
             {
                 string[] tokens = line.Split(delimiter.ToCharArray());
@@ -603,7 +603,7 @@ namespace LSQUERY
                 string strBits = "8";
                 if (bits.Equals(strBits))
                 {
-                    RegistryKey localRegKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\WOW6432Node\Obrotro\LicenseServer\Install");
+                    RegistryKey localRegKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\WOW6432Node\Citrix\LicenseServer\Install");
                     if (localRegKey == null)
                     {
                         File.AppendAllText(GlobalSystemInfoClass.g_UDADMINInfoRptName, "No License Server Registry Information Found. Ensure Obrotro Licensing is installed on this server." + Environment.NewLine);
@@ -628,7 +628,7 @@ namespace LSQUERY
                 }
                 else
                 {
-                    RegistryKey localRegKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Obrotro\LicenseServer\Install");
+                    RegistryKey localRegKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Citrix\LicenseServer\Install");
                     if (localRegKey == null)
                     {
                         File.AppendAllText(GlobalSystemInfoClass.g_UDADMINInfoRptName, "No License Server Registry Information Found. Ensure Obrotro Licensing is installed on this server." + Environment.NewLine);

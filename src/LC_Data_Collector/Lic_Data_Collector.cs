@@ -36,7 +36,7 @@ namespace LSQUERY
                         Close();
                     }
 
-                    string minLicenseVer = "3333333701010007", productVer = (string)rk.GetValue("ProductVersion");
+                    string minLicenseVer = "701010007", productVer = (string)rk.GetValue("ProductVersion");
                     productVer = productVer.Replace('.', '0');
 
                     long iminLicenseVer, iproductVer, difference;
@@ -528,7 +528,7 @@ namespace LSQUERY
             dataset.Tables[dataTableName].Columns.Add("Item");
             dataset.Tables[dataTableName].Columns.Add("Value");
             string fileext = readFile.ReadToEnd();
-            string[] parsedtxt = fileext.Split("\r".ToCharArray());
+            string[] parsedtxt = fileext.Split(new[] { Environment.NewLine }, StringSplitOptions.None);
             foreach (string list in parsedtxt)
             {
                 splitted = list.Split(rT.ToCharArray());
@@ -556,7 +556,7 @@ namespace LSQUERY
             dataset.Tables[dataTableName].Columns.Add("Item");
             dataset.Tables[dataTableName].Columns.Add("Value");
             string fileext = readFile.ReadToEnd();
-            string[] parsedtxt = fileext.Split("\r".ToCharArray());
+            string[] parsedtxt = fileext.Split(new[] { Environment.NewLine }, StringSplitOptions.None);
             foreach (string list in parsedtxt)
             {
                 splitted = list.Split(rT.ToCharArray());
@@ -590,7 +590,7 @@ namespace LSQUERY
             dataset.Tables[dataTableName].Columns.Add("ID");
             dataset.Tables[dataTableName].Columns.Add("IsResponding");
             string fileext = readFile.ReadToEnd();
-            string[] parsedtxt = fileext.Split("\r".ToCharArray());
+            string[] parsedtxt = fileext.Split(new[] { Environment.NewLine }, StringSplitOptions.None);
             foreach (string list in parsedtxt)
             {
                 splitted = list.Split(rT.ToCharArray());

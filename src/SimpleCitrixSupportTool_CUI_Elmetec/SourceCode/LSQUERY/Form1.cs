@@ -168,7 +168,7 @@ namespace LSQUERY
             GlobalSystemInfoClass.g_SysInfoRptName = System.IO.Path.GetDirectoryName(Application.ExecutablePath).ToString() + "\\" + GlobalSystemInfoClass.g_hostName + "\\WinInfo\\SysInfo.txt";
 
             //Win32_ComputerSystem Values
-            ManagementObjectSearcher searcher1 = new ManagementObjectSearcher("root\\CIMV2", "SELECT * FROM Win32_ComputerSystem");
+            ManagementObjectSearcher searcher1 = new ManagementObjectSearcher("root\\CIMV2", "SELECT * FROM Win32_OperatingSystem");
 
             foreach (ManagementObject queryObj in searcher1.Get())
             {
