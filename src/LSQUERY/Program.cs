@@ -19,12 +19,20 @@ namespace LSQUERY
         /// Summ: The main entry point for the application.
 
         [STAThread]
-        static void Main()
+        static void Main(string[] args)
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             AttachConsole(ATTACH_PARENT_PROCESS);
-            Application.Run(new Form1());
+            if (args.Contains("-nogui"))
+            {
+                new Form1().CollectNoGui();
+                Application.Run();
+            }
+            else
+            {
+                Application.Run(new Form1());
+            }
         }
 
     }

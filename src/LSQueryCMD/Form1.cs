@@ -727,6 +727,16 @@ namespace LSQUERY
             bgwCreateOutputDir.RunWorkerAsync();
         }
 
+        /// <summary>
+        /// -nogui: the same collection as the Collect button, with the window never shown; the program ends when it has cleaned up
+        /// </summary>
+        public void CollectNoGui()
+        {
+            CreateHandle();
+            bgwCleanUp.RunWorkerCompleted += delegate { Application.Exit(); };
+            tsBtnCollect_Click(this, EventArgs.Empty);
+        }
+
         private void tsBtnHelp_Click(object sender, EventArgs e)
         {  
             Form2 help = new Form2();
