@@ -11,32 +11,52 @@ using Xunit;
 namespace LSQUERY.Tests
 {
     /// <summary>
-    /// Form1 run as Program.Main runs it (Application.Run on an STA thread), driven from the test's thread.
+    /// Form1 shown on the tests' one UI thread, which runs the message loop as Program.Main does, driven from the test's
+    /// thread. Mono posts every BackgroundWorker's completion to the thread that first started one, so all the forms
+    /// live on one thread; when a form ends the loop (Exit), the thread starts it again for the next test.
     /// </summary>
     public sealed class Running : IDisposable
     {
         public static readonly string TestFolder = AppDomain.CurrentDomain.BaseDirectory;
 
-        private readonly Thread thread;
+        private static readonly Control ui;
+
+        private static readonly AutoResetEvent loopEnded = new AutoResetEvent(false);
+
+        static Running()
+        {
+            var made = new ManualResetEventSlim();
+            Control control = null;
+            var thread = new Thread(() =>
+            {
+                control = new Control();
+                control.CreateControl();
+                made.Set();
+                while (true)
+                {
+                    Application.Run();
+                    loopEnded.Set();
+                }
+            });
+            thread.IsBackground = true;
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            made.Wait();
+            ui = control;
+        }
 
         public Form1 Form { get; private set; }
 
         public Running(string currentFolder = null)
         {
             Directory.SetCurrentDirectory(currentFolder ?? TestFolder);
-            var shown = new ManualResetEventSlim();
-            thread = new Thread(() =>
+            loopEnded.Reset();
+            Form = (Form1)ui.Invoke((Func<Form1>)(() =>
             {
-                Form = new Form1();
-                Form.Shown += delegate { shown.Set(); };
-                Application.Run(Form);
-            });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            if (!shown.Wait(TimeSpan.FromSeconds(30)))
-            {
-                throw new TimeoutException("Form1 was not shown");
-            }
+                var form = new Form1();
+                form.Show();
+                return form;
+            }));
         }
 
         public T Find<T>(string name) where T : Control
@@ -46,12 +66,12 @@ namespace LSQUERY.Tests
 
         public T OnUI<T>(Func<T> func)
         {
-            return (T)Form.Invoke(func);
+            return (T)ui.Invoke(func);
         }
 
         public void OnUI(Action action)
         {
-            Form.Invoke(action);
+            ui.Invoke(action);
         }
 
         /// <summary>Clicks an item of a tool strip or menu strip, as a user would.</summary>
@@ -98,25 +118,21 @@ namespace LSQUERY.Tests
             return form;
         }
 
+        /// <summary>Whether the message loop ended, as Program.Main's Application.Run does when the program ends.</summary>
         public bool Ended(int seconds)
         {
-            return thread.Join(TimeSpan.FromSeconds(seconds));
+            return loopEnded.WaitOne(TimeSpan.FromSeconds(seconds));
         }
 
         public void Dispose()
         {
-            if (thread.IsAlive)
+            OnUI(() =>
             {
-                Form.BeginInvoke((Action)(() =>
+                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
                 {
-                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f != Form).ToList())
-                    {
-                        form.Close();
-                    }
-                    Form.Close();
-                }));
-                thread.Join(TimeSpan.FromSeconds(30));
-            }
+                    form.Close();
+                }
+            });
         }
     }
 }

@@ -30,6 +30,11 @@ namespace LSQUERY.Tests
             }
             Run("bash", "\"" + Path.Combine(folder, "stubs", "LicenseServer", "setup.sh") + "\" \"" + Running.TestFolder + "\"");
             DeleteZips(ProgramFolder);
+            string hostFolder = Path.Combine(ProgramFolder, Dns.GetHostName());
+            if (Directory.Exists(hostFolder))
+            {
+                Directory.Delete(hostFolder, true);
+            }
         }
 
         public static int Run(string program, string arguments)

@@ -79,7 +79,7 @@ namespace LSQUERY.Tests
         {
             using (var app = new Running())
             {
-                app.Form.BeginInvoke((MethodInvoker)(() => app.Click("menuStrip1", "fileToolStripMenuItem", "exitToolStripMenuItem")));
+                app.Click("menuStrip1", "fileToolStripMenuItem", "exitToolStripMenuItem");
                 Assert.True(app.Ended(30));
             }
         }
