@@ -110,11 +110,11 @@ namespace LSQUERY.Tests
                 .ToArray());
         }
 
-        /// <summary>The open form of that type, once it is there.</summary>
-        public Form Opened(Type type)
+        /// <summary>The open form whose type has that name, once it is there.</summary>
+        public Form Opened(string typeName)
         {
             Form form = null;
-            WaitFor(() => (form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType() == type)) != null, 30);
+            WaitFor(() => (form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == typeName)) != null, 30);
             return form;
         }
 

@@ -55,12 +55,12 @@ namespace LSQUERY.Tests
             using (var app = new Running())
             {
                 app.Click("toolStrip1", "tsBtnHelp");
-                Form help = app.Opened(typeof(Form2));
+                Form help = app.Opened("Form2");
                 Assert.Contains("-nogui\tTo start the tool in CMD mode only", app.OnUI(() => help.Controls["tbAbout"].Text));
                 app.OnUI(() => help.Close());
 
                 app.Click("menuStrip1", "hELPToolStripMenuItem", "aboutLSQueryToolStripMenuItem");
-                app.Opened(typeof(Form2));
+                app.Opened("Form2");
             }
         }
 
@@ -70,7 +70,7 @@ namespace LSQUERY.Tests
             using (var app = new Running())
             {
                 app.Click("toolStrip3", "tsbAdvanced");
-                app.Opened(typeof(LSQueryAdvanced.Advanced));
+                app.Opened("Advanced");
             }
         }
 
