@@ -19,6 +19,13 @@ namespace LSQUERY.Tests
             "LSInfo/WebServicesForLicensing/Logs/wsl.log"
         };
 
+        /// <summary>The extracted zip holds the files that a collection on the stand-in host zips, the license file as the stand-in has it.</summary>
+        public static void AssertHoldsWhatCollectZips(string zip)
+        {
+            Assert.Equal(Files.OrderBy(f => f), Directory.GetFiles(zip, "*", SearchOption.AllDirectories).Select(f => f.Substring(zip.Length + 1)).OrderBy(f => f));
+            Assert.Equal(File.ReadAllText(Path.Combine(StandIn.Licensing, "MyFiles", "citrix_standin.lic")), File.ReadAllText(Path.Combine(zip, "LSInfo", "MyFiles", "citrix_standin.lic")));
+        }
+
         /// <summary>Clicks Collect, waits for the zip and the clean-up, and returns where the zip was extracted.</summary>
         private static string Collect(Running app)
         {
@@ -36,8 +43,7 @@ namespace LSQUERY.Tests
             {
                 string zip = Collect(app);
 
-                Assert.Equal(Files.OrderBy(f => f), Directory.GetFiles(zip, "*", SearchOption.AllDirectories).Select(f => f.Substring(zip.Length + 1)).OrderBy(f => f));
-                Assert.Equal(File.ReadAllText(Path.Combine(StandIn.Licensing, "MyFiles", "citrix_standin.lic")), File.ReadAllText(Path.Combine(zip, "LSInfo", "MyFiles", "citrix_standin.lic")));
+                AssertHoldsWhatCollectZips(zip);
                 Assert.Contains("Users of CTX_XA_ENT_CCU:  (Total of 25 licenses issued;  Total of 0 licenses in use)", File.ReadAllText(Path.Combine(zip, "LSInfo", "LSMStat.txt")));
                 Assert.Contains("Feature: XDT_PLT_UD 2027.1231", File.ReadAllText(Path.Combine(zip, "LSInfo", "UDADMIN.txt")));
                 Assert.Contains("HostName\t" + Dns.GetHostName(), File.ReadAllLines(Path.Combine(zip, "WinInfo", "SysInfo.txt")));
