@@ -165,12 +165,12 @@ namespace LSQUERY
 
             try
             {
-				RegistryKey regkey = Registry.LocalMachine.CreateSubKey("SYSTEM\\CurrentControlSet\\services\\Citrix Licensing");
+				RegistryKey regkey = Registry.LocalMachine.OpenSubKey("SYSTEM\\CurrentControlSet\\services\\Citrix Licensing");
 				if (regkey != null)
 				{
 					GlobalServicesClass.g_CTXLICENSINGLogonAs = regkey.GetValue("ObjectName").ToString();
 					GlobalServicesClass.g_CTXLICENSINGstartType = regkey.GetValue("Start").ToString();
-                    GlobalServicesClass.g_CTXLICENSINGDelayedAutoStart = regkey.GetValue("DelayedAutoStart").ToString();				
+                    GlobalServicesClass.g_CTXLICENSINGDelayedAutoStart = Convert.ToString(regkey.GetValue("DelayedAutoStart"));				
 					regkey.Close();
 				}
             }
@@ -198,12 +198,12 @@ namespace LSQUERY
 
             try
             {
-				RegistryKey regkey = Registry.LocalMachine.CreateSubKey("SYSTEM\\CurrentControlSet\\services\\CitrixLicensingConfigService");
+				RegistryKey regkey = Registry.LocalMachine.OpenSubKey("SYSTEM\\CurrentControlSet\\services\\CitrixLicensingConfigService");
 				if (regkey != null)
 				{
 					GlobalServicesClass.g_CTXLICENSINGCONFIGLogonAs = regkey.GetValue("ObjectName").ToString();
 					GlobalServicesClass.g_CTXLICENSINGCONFIGstartType = regkey.GetValue("Start").ToString();
-					GlobalServicesClass.g_CTXLICENSINGCONFIGDelayedAutoStart = regkey.GetValue("DelayedAutoStart").ToString();
+					GlobalServicesClass.g_CTXLICENSINGCONFIGDelayedAutoStart = Convert.ToString(regkey.GetValue("DelayedAutoStart"));
 					regkey.Close();
 				}
             }
@@ -235,12 +235,12 @@ namespace LSQUERY
 
             try
             {
-				RegistryKey regkey = Registry.LocalMachine.CreateSubKey("SYSTEM\\CurrentControlSet\\services\\CtxLSPortSvc");
+				RegistryKey regkey = Registry.LocalMachine.OpenSubKey("SYSTEM\\CurrentControlSet\\services\\CtxLSPortSvc");
 				if (regkey != null)
 				{
 					GlobalServicesClass.g_CTXLSPORTLogonAs = regkey.GetValue("ObjectName").ToString();
 					GlobalServicesClass.g_CTXLSPORTstartType = regkey.GetValue("Start").ToString();
-					GlobalServicesClass.g_CTXLSPORTDelayedAutoStart = regkey.GetValue("DelayedAutoStart").ToString();
+					GlobalServicesClass.g_CTXLSPORTDelayedAutoStart = Convert.ToString(regkey.GetValue("DelayedAutoStart"));
 					regkey.Close();
 				}
             }
@@ -272,12 +272,12 @@ namespace LSQUERY
 
             try
             {
-				RegistryKey regkey = Registry.LocalMachine.CreateSubKey("SYSTEM\\CurrentControlSet\\services\\Citrix_GTLicensingProv");
+				RegistryKey regkey = Registry.LocalMachine.OpenSubKey("SYSTEM\\CurrentControlSet\\services\\Citrix_GTLicensingProv");
 				if (regkey != null)
 				{
 					GlobalServicesClass.g_CTXGTLICPROVLogonAs = regkey.GetValue("ObjectName").ToString();
 					GlobalServicesClass.g_CTXGTLICPROVstartType = regkey.GetValue("Start").ToString();
-					GlobalServicesClass.g_CTXGTLICPROVDelayedAutoStart = regkey.GetValue("DelayedAutoStart").ToString();
+					GlobalServicesClass.g_CTXGTLICPROVDelayedAutoStart = Convert.ToString(regkey.GetValue("DelayedAutoStart"));
 					regkey.Close();
 				}
             }
@@ -324,7 +324,7 @@ namespace LSQUERY
 
             try
             {
-                RegistryKey liclocalMachine = Registry.LocalMachine.CreateSubKey("SYSTEM\\CurrentControlSet\\services\\Citrix Licensing");
+                RegistryKey liclocalMachine = Registry.LocalMachine.OpenSubKey("SYSTEM\\CurrentControlSet\\services\\Citrix Licensing");
                 if (liclocalMachine != null)
                 {
                     string ctxstartup = liclocalMachine.GetValue("Start").ToString();
@@ -383,7 +383,7 @@ namespace LSQUERY
             try
             {
                 RegistryKey liclocalMachine =
-                    Registry.LocalMachine.CreateSubKey("SYSTEM\\CurrentControlSet\\services\\CitrixLicensingConfigService");
+                    Registry.LocalMachine.OpenSubKey("SYSTEM\\CurrentControlSet\\services\\CitrixLicensingConfigService");
                 if (liclocalMachine != null)
                 {
                     string ctxstartup = liclocalMachine.GetValue("Start").ToString();
@@ -442,7 +442,7 @@ namespace LSQUERY
             try
             {
                 RegistryKey localMachine =
-                    Registry.LocalMachine.CreateSubKey("SYSTEM\\CurrentControlSet\\services\\CtxLSPortSvc");
+                    Registry.LocalMachine.OpenSubKey("SYSTEM\\CurrentControlSet\\services\\CtxLSPortSvc");
                 if (localMachine != null)
                 {
                     string ctxstartup = localMachine.GetValue("Start").ToString();
@@ -500,7 +500,7 @@ namespace LSQUERY
             try
             {
                 RegistryKey localMachine =
-                    Registry.LocalMachine.CreateSubKey("SYSTEM\\CurrentControlSet\\services\\Citrix_GTLicensingProv");
+                    Registry.LocalMachine.OpenSubKey("SYSTEM\\CurrentControlSet\\services\\Citrix_GTLicensingProv");
                 if (localMachine != null)
                 {
                     string ctxstartup = localMachine.GetValue("Start").ToString();
@@ -550,14 +550,14 @@ namespace LSQUERY
             try
             {
                 RegistryKey localMachine =
-                    Registry.LocalMachine.CreateSubKey("SYSTEM\\CurrentControlSet\\services\\CitrixWebServicesforLicensing");
+                    Registry.LocalMachine.OpenSubKey("SYSTEM\\CurrentControlSet\\services\\CitrixWebServicesforLicensing");
                 if (localMachine != null)
                 {
                     GlobalServicesClass.g_ObrotroWebServicesforLicensingLogonAs = localMachine.GetValue("ObjectName").ToString();
 
                     GlobalServicesClass.g_ObrotroWebServicesforLicensingstartType = localMachine.GetValue("Start").ToString();
                    
-                    GlobalServicesClass.g_ObrotroWebServicesforLicensingDelayedAutoStart = localMachine.GetValue("DelayedAutoStart").ToString();
+                    GlobalServicesClass.g_ObrotroWebServicesforLicensingDelayedAutoStart = Convert.ToString(localMachine.GetValue("DelayedAutoStart"));
                     localMachine.Close();
                 }
             }
@@ -617,8 +617,9 @@ namespace LSQUERY
             File.AppendAllText(netstat, "Name: " + Application.ProductName + Environment.NewLine + "Version: " + Application.ProductVersion + Environment.NewLine);
         }
 
-        private void CheckLSVer()
+        private bool CheckLSVer()
         {
+            bool supported = false;
             try
             {
                 string _32BWindows = IntPtr.Size.ToString();
@@ -628,21 +629,22 @@ namespace LSQUERY
                     RegistryKey rk = Registry.LocalMachine.OpenSubKey("SOFTWARE\\WOW6432Node\\Citrix\\LicenseServer\\Install");
                     if (rk == null)
                     {
+                        Close();
                         //write info to file
                         File.AppendAllText(GlobalSystemInfoClass.g_LicInfoRptName,
                                            "License Version: \t" +
                                            "No License Server Registry Information Found. Ensure Citrix Licensing is installed on this server." +
                                            Environment.NewLine);                        
-                        Close();
+                        return false;
                     }
-                    var minsupportedLSver = "75011007";
+                    var minsupportedLSver = "11.9";
                     var tLicenseVer = (string) rk.GetValue("ProductVersion");
-                    tLicenseVer = tLicenseVer.Replace('.', '0');
-                    var x = Int64.Parse(minsupportedLSver);
-                    var y = Int64.Parse(tLicenseVer);
+                    var x = new Version(minsupportedLSver);
+                    var y = new Version(tLicenseVer);
                     var z = x.CompareTo(y);                    
                     if (y >= x)
                     {
+                        supported = true;
                         //write info to file
                         File.AppendAllText(GlobalSystemInfoClass.g_LicInfoRptName,
                                            "License Version: \t" + rk.GetValue("Version").ToString() + Environment.NewLine);
@@ -653,6 +655,7 @@ namespace LSQUERY
                     else
                     {
                         MessageBox.Show("The License Server Data Collection Tool is not supported on License Server version " +                                        rk.GetValue("Version").ToString());
+                        rk.Close();
                         Close();
                     }
                 }
@@ -666,15 +669,16 @@ namespace LSQUERY
                         {
                             Application.Exit();
                         });
+                        return false;
                     }
-                    var minsupportedLSver = "75011007";
+                    var minsupportedLSver = "11.9";
                     var tLicenseVer = (string) rk.GetValue("ProductVersion");
-                    tLicenseVer = tLicenseVer.Replace('.', '0');
-                    var x = Int64.Parse(minsupportedLSver);
-                    var y = Int64.Parse(tLicenseVer);
+                    var x = new Version(minsupportedLSver);
+                    var y = new Version(tLicenseVer);
                     var z = x.CompareTo(y);
                     if (y >= x)
                     {
+                        supported = true;
                         //write info to file
                         File.AppendAllText(GlobalSystemInfoClass.g_LicInfoRptName,
                                            "License Version: \t" + rk.GetValue("Version").ToString() + Environment.NewLine);
@@ -685,6 +689,7 @@ namespace LSQUERY
                     else
                     {
                         MessageBox.Show("LSQuery is not supported on License Server version " + rk.GetValue("Version").ToString());
+                        rk.Close();
                         Invoke((MethodInvoker)delegate()
                         {
                             Application.Exit();
@@ -695,13 +700,17 @@ namespace LSQUERY
             catch
             {
             }
+            return supported;
         }
         #endregion
 
         #region gui
         private void tsBtnCollect_Click(object sender, EventArgs e)
         {            
-            CheckLSVer();
+            if (!CheckLSVer())
+            {
+                return;
+            }
             toolStrip2.Visible = false;
             
             //hide group boxes
@@ -728,11 +737,13 @@ namespace LSQUERY
         }
 
         /// <summary>
-        /// -nogui: the same collection as the Collect button, with the window never shown; the program ends when it has cleaned up
+        /// -nogui: the same collection as the Collect button, with the window never shown; the program ends when it has cleaned up,
+        /// or when a failed check closes the form
         /// </summary>
         public void CollectNoGui()
         {
             CreateHandle();
+            FormClosed += delegate { Application.Exit(); };
             bgwCleanUp.RunWorkerCompleted += delegate { Application.Exit(); };
             tsBtnCollect_Click(this, EventArgs.Empty);
         }

@@ -77,6 +77,39 @@ namespace LSQUERY.Tests
             }
         }
 
+        [Fact]
+        public void CollectWithoutTheLicenseServerClosesTheWindowAndCollectsNothing()
+        {
+            StandIn.SetUp();
+            Registry.LocalMachine.DeleteSubKeyTree(StandIn.InstallKey);
+            try
+            {
+                using (var app = new Running())
+                {
+                    app.Click("toolStrip1", "tsBtnCollect");
+                    app.WaitFor(() => app.Form.IsDisposed);
+                    Assert.False(Directory.Exists(Path.Combine(StandIn.ProgramFolder, Dns.GetHostName())));
+                }
+            }
+            finally
+            {
+                StandIn.SetUp();
+            }
+        }
+
+        [Fact]
+        public void CollectLeavesAServiceThatIsNotInstalledOutOfTheRegistry()
+        {
+            const string webServices = @"SYSTEM\CurrentControlSet\services\CitrixWebServicesforLicensing";
+            StandIn.SetUp();
+            Registry.LocalMachine.DeleteSubKeyTree(webServices);
+            using (var app = new Running())
+            {
+                Collect(app);
+            }
+            Assert.Null(Registry.LocalMachine.OpenSubKey(webServices));
+        }
+
         [Theory]
         [InlineData("#NOLOG IN\n#NOLOG OUT\n", "false", false, "Checkins Enabled? \tYes", "Checkouts Enabled? \tYes", "Overwrite Citrix Log? \tFalse", "XenApp Installed? \tFalse")]
         [InlineData("# logs everything\n", "true", true, "Checkins Enabled? \tNo", "Checkouts Enabled? \tNo", "Overwrite Citrix Log? \tTrue", "XenApp Installed? \tTrue")]

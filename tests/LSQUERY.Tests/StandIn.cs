@@ -14,6 +14,8 @@ namespace LSQUERY.Tests
     /// </summary>
     public static class StandIn
     {
+        public const string InstallKey = @"SOFTWARE\WOW6432Node\Citrix\LicenseServer\Install";
+
         public static readonly string Licensing = Path.Combine(Running.TestFolder, "C:", "Program Files (x86)", "Citrix", "Licensing");
 
         public static string ProgramFolder
