@@ -779,7 +779,7 @@ namespace LSQUERY
         private void bgwGetWebServicesLogs_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
             string sourcePath = Path.GetDirectoryName(Application.ExecutablePath);
-            string source = @"C:\Program Files (x86)\Citrix\Licensing\WebServicesforLicensing\Logs\";
+            string source = GlobalSystemInfoClass.g_WSLInstallDir + "Logs\\";
             string fileName = @"";
             string destFile = sourcePath + "\\" + GlobalSystemInfoClass.g_hostName.ToString() + "\\LSInfo\\WebServicesForLicensing\\Logs";
             string destinationFile = System.IO.Path.Combine(destFile, fileName);

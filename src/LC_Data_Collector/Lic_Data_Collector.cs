@@ -33,15 +33,16 @@ namespace LSQUERY
                     if (rk == null)
                     {
                         File.AppendAllText(GlobalSystemInfoClass.g_LicInfoRptName, "License Version: \t" + "No License Server Registry Information Found. Ensure Citrix Licensing is installed on this server." + Environment.NewLine);
-                        Close();
+                        this.Invoke((MethodInvoker)(() => Close()));
+                        return;
                     }
 
-                    string minLicenseVer = "701010007", productVer = (string)rk.GetValue("ProductVersion");
-                    productVer = productVer.Replace('.', '0');
+                    string minLicenseVer = "11.9", productVer = (string)rk.GetValue("ProductVersion");
 
-                    long iminLicenseVer, iproductVer, difference;
-                    iminLicenseVer = long.Parse(minLicenseVer);
-                    iproductVer = long.Parse(productVer);
+                    Version iminLicenseVer, iproductVer;
+                    long difference;
+                    iminLicenseVer = new Version(minLicenseVer);
+                    iproductVer = new Version(productVer);
 
                     difference = iminLicenseVer.CompareTo(iproductVer);
                     if (iproductVer >= iminLicenseVer)
@@ -53,7 +54,8 @@ namespace LSQUERY
                     else
                     {
                         MessageBox.Show("The License Server Data Collection Tool is not supported on License Server version " + rk.GetValue("Version").ToString());
-                        Close();
+                        rk.Close();
+                        this.Invoke((MethodInvoker)(() => Close()));
                     }
                 }
                 else
@@ -65,14 +67,15 @@ namespace LSQUERY
 
                         MessageBox.Show("No License Server Registry Information Found. Ensure Citrix Licensing is installed on this server.");
                             this.Invoke((MethodInvoker)(() => Application.Exit()));  
+                            return;
                     }
 
-                    string minLicenseVer = "701010007", productVer = (string)rk.GetValue("ProductVersion");
-                    productVer = productVer.Replace('.', '0');
+                    string minLicenseVer = "11.9", productVer = (string)rk.GetValue("ProductVersion");
 
-                    long iminLicenseVer, iproductVer, difference;
-                    iminLicenseVer = long.Parse(minLicenseVer);
-                    iproductVer = long.Parse(productVer);
+                    Version iminLicenseVer, iproductVer;
+                    long difference;
+                    iminLicenseVer = new Version(minLicenseVer);
+                    iproductVer = new Version(productVer);
 
                     difference = iminLicenseVer.CompareTo(iproductVer);
                     if (iproductVer >= iminLicenseVer)
@@ -84,6 +87,7 @@ namespace LSQUERY
                     else
                     {
                         MessageBox.Show("The License Server Data Collection Tool is not supported on License Server version " + rk.GetValue("Version").ToString());
+                        rk.Close();
                         this.Invoke((MethodInvoker)(() => Application.Exit()));  
                     }
                 }
@@ -114,12 +118,14 @@ namespace LSQUERY
                     if (rk == null)
                     {
                         File.AppendAllText(GlobalSystemInfoClass.g_LicInfoRptName, "License Installation Directory: \t" + "No License Server Registry Information Found. Ensure Citrix Licensing is installed on this server." + Environment.NewLine);
-                        Close();
+                        this.Invoke((MethodInvoker)(() => Close()));
+                        return;
                     }
                     File.AppendAllText(GlobalSystemInfoClass.g_LicInfoRptName, "License Installation Directory: \t" + rk.GetValue("LS_Install_Dir").ToString() + Environment.NewLine);
-                    File.AppendAllText(GlobalSystemInfoClass.g_LicInfoRptName, "WSL Install Directory: \t" + rk.GetValue("wsl_Install_Dir").ToString() + Environment.NewLine);
-                    File.AppendAllText(GlobalSystemInfoClass.g_LicInfoRptName, "WSL Version: \t" + rk.GetValue("WSLVersion").ToString() + Environment.NewLine);
+                    File.AppendAllText(GlobalSystemInfoClass.g_LicInfoRptName, "WSL Install Directory: \t" + Convert.ToString(rk.GetValue("wsl_Install_Dir")) + Environment.NewLine);
+                    File.AppendAllText(GlobalSystemInfoClass.g_LicInfoRptName, "WSL Version: \t" + Convert.ToString(rk.GetValue("WSLVersion")) + Environment.NewLine);
                     GlobalSystemInfoClass.g_LSInstallDir = rk.GetValue("LS_Install_Dir").ToString();
+                    GlobalSystemInfoClass.g_WSLInstallDir = Convert.ToString(rk.GetValue("wsl_Install_Dir"));
                     rk.Close();
                 }
                 else
@@ -129,7 +135,8 @@ namespace LSQUERY
                     if (rk == null)
                     {
                         File.AppendAllText(GlobalSystemInfoClass.g_LicInfoRptName, "License Installation Directory: \t" + "No License Server Registry Information Found. Ensure Citrix Licensing is installed on this server." + Environment.NewLine);
-                        Close();
+                        this.Invoke((MethodInvoker)(() => Close()));
+                        return;
                     }
                     File.AppendAllText(GlobalSystemInfoClass.g_LicInfoRptName, "License Installation Directory: \t" + rk.GetValue("LS_Install_Dir").ToString() + Environment.NewLine);
                     GlobalSystemInfoClass.g_LSInstallDir = rk.GetValue("LS_Install_Dir").ToString();
@@ -165,7 +172,8 @@ namespace LSQUERY
                     if (rk == null)
                     {
                         File.AppendAllText(GlobalSystemInfoClass.g_LicInfoRptName, "License Installation Directory: \t" + "No License Server Registry Information Found. Ensure Citrix Licensing is installed on this server." + Environment.NewLine);
-                        Close();
+                        this.Invoke((MethodInvoker)(() => Close()));
+                        return;
                     }
                     string path = rk.GetValue("LS_Install_Dir").ToString(), optpath = path.Replace("ls\\", "myfiles\\citrix.opt");
                     StreamReader myFile = new StreamReader(optpath);
@@ -193,6 +201,7 @@ namespace LSQUERY
 
                         File.AppendAllText(GlobalSystemInfoClass.g_LicInfoRptName, "Checkouts Enabled? \t" + "No" + Environment.NewLine);
                     }
+                    rk.Close();
                 }
                 else
                 {
@@ -201,7 +210,8 @@ namespace LSQUERY
                     if (rk == null)
                     {
                         File.AppendAllText(GlobalSystemInfoClass.g_LicInfoRptName, "License Installation Directory: \t" + "No License Server Registry Information Found. Ensure Citrix Licensing is installed on this server." + Environment.NewLine);
-                        Close();
+                        this.Invoke((MethodInvoker)(() => Close()));
+                        return;
                     }
                     string path = rk.GetValue("LS_Install_Dir").ToString(), optpath = path.Replace("ls\\", "myfiles\\citrix.opt");
                     StreamReader myFile = new StreamReader(optpath);
@@ -259,7 +269,8 @@ namespace LSQUERY
                 if (rk == null)
                 {
                     File.AppendAllText(GlobalSystemInfoClass.g_LicInfoRptName, "LS Port: \t" + "No License Server Registry Information Found. Ensure Citrix Licensing is installed on this server." + Environment.NewLine);
-                    Close();
+                    this.Invoke((MethodInvoker)(() => Close()));
+                    return;
                 }
                 string licserverxmlpath = rk.GetValue("LS_Install_Dir").ToString() + "conf\\server.xml";
 
@@ -304,7 +315,8 @@ namespace LSQUERY
                 {
                     File.AppendAllText(GlobalSystemInfoClass.g_LicInfoRptName, "LS Port: \t" + "No License Server Registry Information Found. Ensure Citrix Licensing is installed on this server." + Environment.NewLine);
                     MessageBox.Show("No License Server Registry Information Found. Ensure Citrix Licensing is installed on this server.");
-                    Close();
+                    this.Invoke((MethodInvoker)(() => Close()));
+                    return;
                 }
                 string licserverxmlpath = rk.GetValue("LS_Install_Dir").ToString() + "conf\\server.xml";
                 if (File.Exists(licserverxmlpath))
@@ -367,7 +379,8 @@ namespace LSQUERY
                     if (rk == null)
                     {
                         File.AppendAllText(GlobalSystemInfoClass.g_LMStatInfoRptName, "No License Server Registry Information Found. Ensure Citrix Licensing is installed on this server." + Environment.NewLine);
-                        Close();
+                        this.Invoke((MethodInvoker)(() => Close()));
+                        return;
                     }
                     string path = rk.GetValue("LS_Install_Dir").ToString();
                     rk.Close();
@@ -383,6 +396,7 @@ namespace LSQUERY
                     p.Start();
                     StreamReader stdout = p.StandardOutput;
                     File.AppendAllText(GlobalSystemInfoClass.g_LMStatInfoRptName, stdout.ReadToEnd());
+                    p.Close();
 
                 }
                 else
@@ -390,8 +404,9 @@ namespace LSQUERY
                     rk = Registry.LocalMachine.OpenSubKey("SOFTWARE\\Citrix\\LicenseServer\\Install");
                     if (rk == null)
                     {
-                        File.AppendAllText(GlobalSystemInfoClass.g_LicInfoRptName, "No License Server Registry Information Found. Ensure Citrix Licensing is installed on this server." + Environment.NewLine);
-                        Close();
+                        File.AppendAllText(GlobalSystemInfoClass.g_LMStatInfoRptName, "No License Server Registry Information Found. Ensure Citrix Licensing is installed on this server." + Environment.NewLine);
+                        this.Invoke((MethodInvoker)(() => Close()));
+                        return;
                     }
                     string path = rk.GetValue("LS_Install_Dir").ToString();
                     rk.Close();
@@ -409,6 +424,7 @@ namespace LSQUERY
                     p.Start();
                     StreamReader stdout = p.StandardOutput;
                     File.AppendAllText(GlobalSystemInfoClass.g_LMStatInfoRptName, stdout.ReadToEnd());
+                    p.Close();
 
                 }
             }
@@ -423,7 +439,7 @@ namespace LSQUERY
         {
 
             string defLoc = Path.GetDirectoryName(Application.ExecutablePath);
-            string sourcePath = "C:\\Program Files (x86)\\Citrix\\Licensing\\LS\\Logs\\";
+            string sourcePath = GlobalSystemInfoClass.g_LSInstallDir + "Logs\\";
             string fileName = "";
             string destFile = defLoc + "\\" + GlobalSystemInfoClass.g_hostName.ToString() + "\\LSInfo\\Logs";
             string srcFile = Path.Combine(destFile, fileName);
@@ -451,7 +467,7 @@ namespace LSQUERY
         private void bgwGetLSConfig_DoWork(object sender, DoWorkEventArgs e)
         {
             string defLoc = Path.GetDirectoryName(Application.ExecutablePath);
-            string sourcePath = "C:\\Program Files (x86)\\Citrix\\Licensing\\LS\\Conf\\";
+            string sourcePath = GlobalSystemInfoClass.g_LSInstallDir + "Conf\\";
             string fileName = "";
             string destFile = defLoc + "\\" + GlobalSystemInfoClass.g_hostName.ToString() + "\\LSInfo\\Conf";
             string srcFile = Path.Combine(destFile, fileName);
@@ -479,7 +495,7 @@ namespace LSQUERY
         private void bgwGetMyFiles_DoWork(object sender, DoWorkEventArgs e)
         {
             string defLoc = Path.GetDirectoryName(Application.ExecutablePath);
-            string sourcePath = "C:\\Program Files (x86)\\Citrix\\Licensing\\MyFiles\\";
+            string sourcePath = GlobalSystemInfoClass.g_LSInstallDir + "..\\MyFiles\\";
             string fileName = "";
             string destFile = defLoc + "\\" + GlobalSystemInfoClass.g_hostName.ToString() + "\\LSInfo\\MyFiles";
             string srcFile = Path.Combine(destFile, fileName);
@@ -520,21 +536,24 @@ namespace LSQUERY
 
             string[] splitted;
 
-            dgvWinInfo.DefaultCellStyle.BackColor = System.Drawing.Color.White;
-            dgvWinInfo.DefaultCellStyle.ForeColor = System.Drawing.Color.Black;
+            this.Invoke((MethodInvoker)(() =>
+            {
+                dgvWinInfo.DefaultCellStyle.BackColor = System.Drawing.Color.White;
+                dgvWinInfo.DefaultCellStyle.ForeColor = System.Drawing.Color.Black;
+            }));
             DataSet dataset = new DataSet();
             StreamReader readFile = new StreamReader(fileName);
             dataset.Tables.Add(dataTableName);
             dataset.Tables[dataTableName].Columns.Add("Item");
             dataset.Tables[dataTableName].Columns.Add("Value");
             string fileext = readFile.ReadToEnd();
+            readFile.Close();
             string[] parsedtxt = fileext.Split(new[] { Environment.NewLine }, StringSplitOptions.None);
             foreach (string list in parsedtxt)
             {
                 splitted = list.Split(rT.ToCharArray());
                 dataset.Tables[dataTableName].Rows.Add(splitted);
             }
-            readFile.Close();
             this.Invoke((MethodInvoker)(() => dgvWinInfo.DataSource = dataset.Tables[dataTableName]));
         }
 
@@ -548,21 +567,24 @@ namespace LSQUERY
 
             string[] splitted;
 
-            dgvLicSvrDetails.DefaultCellStyle.BackColor = System.Drawing.Color.White;
-            dgvLicSvrDetails.DefaultCellStyle.ForeColor = System.Drawing.Color.Black;
+            this.Invoke((MethodInvoker)(() =>
+            {
+                dgvLicSvrDetails.DefaultCellStyle.BackColor = System.Drawing.Color.White;
+                dgvLicSvrDetails.DefaultCellStyle.ForeColor = System.Drawing.Color.Black;
+            }));
             DataSet dataset = new DataSet();
             StreamReader readFile = new StreamReader(fileName);
             dataset.Tables.Add(dataTableName);
             dataset.Tables[dataTableName].Columns.Add("Item");
             dataset.Tables[dataTableName].Columns.Add("Value");
             string fileext = readFile.ReadToEnd();
+            readFile.Close();
             string[] parsedtxt = fileext.Split(new[] { Environment.NewLine }, StringSplitOptions.None);
             foreach (string list in parsedtxt)
             {
                 splitted = list.Split(rT.ToCharArray());
                 dataset.Tables[dataTableName].Rows.Add(splitted);
             }
-            readFile.Close();
             this.Invoke((MethodInvoker)(() => dgvLicSvrDetails.DataSource = dataset.Tables[dataTableName]));
         }
 
@@ -581,8 +603,11 @@ namespace LSQUERY
 
             string[] splitted;
 
-            dgvProcesses.DefaultCellStyle.BackColor = System.Drawing.Color.White;
-            dgvProcesses.DefaultCellStyle.ForeColor = System.Drawing.Color.Black;
+            this.Invoke((MethodInvoker)(() =>
+            {
+                dgvProcesses.DefaultCellStyle.BackColor = System.Drawing.Color.White;
+                dgvProcesses.DefaultCellStyle.ForeColor = System.Drawing.Color.Black;
+            }));
             DataSet dataset = new DataSet();
             StreamReader readFile = new StreamReader(fileName);
             dataset.Tables.Add(dataTableName);
@@ -590,13 +615,13 @@ namespace LSQUERY
             dataset.Tables[dataTableName].Columns.Add("ID");
             dataset.Tables[dataTableName].Columns.Add("IsResponding");
             string fileext = readFile.ReadToEnd();
+            readFile.Close();
             string[] parsedtxt = fileext.Split(new[] { Environment.NewLine }, StringSplitOptions.None);
             foreach (string list in parsedtxt)
             {
                 splitted = list.Split(rT.ToCharArray());
                 dataset.Tables[dataTableName].Rows.Add(splitted);
             }
-            readFile.Close();
             this.Invoke((MethodInvoker)(() => dgvProcesses.DataSource = dataset.Tables[dataTableName]));
         }
 

@@ -1,8 +1,7 @@
 #!/usr/bin/env bash
 # Stand-in for a Citrix License Server installed on Windows (see README): lays out its folders,
-# files and programs under FOLDER/C:/Program Files (x86)/Citrix/Licensing, where mono looks for
-# the "C:\Program Files (x86)\..." paths that LSQuery names when it starts in FOLDER, and writes
-# its registry values (the install key and its five services) into mono's registry.
+# files and programs under FOLDER/C:/Program Files (x86)/Citrix/Licensing, and writes its registry
+# values (the install key, which points LSQuery there, and its five services) into mono's registry.
 # Usage: setup.sh FOLDER   (FOLDER: where LSQUERY.exe starts; root, for the registry)
 set -e
 here=$(cd "$(dirname "$0")" && pwd)
@@ -16,9 +15,6 @@ mkdir -p "$root/LS/Conf" "$root/LS/Logs" "$root/MyFiles" "$root/WebServicesforLi
 ln -s LS "$root/ls"
 ln -s Conf "$root/LS/conf"
 ln -s MyFiles "$root/myfiles"
-for dir in LS/Logs LS/Conf MyFiles WebServicesforLicensing/Logs; do
-    ln -sfn "C:/Program Files (x86)/Citrix/Licensing/$dir" "$folder/C:\\Program Files (x86)\\Citrix\\Licensing\\${dir//\//\\}\\"
-done
 install -m 755 "$here/lmstat" "$here/udadmin" "$root/LS/"
 
 cat > "$root/LS/Conf/server.xml" <<'XML'

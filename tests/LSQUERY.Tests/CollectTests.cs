@@ -111,10 +111,11 @@ namespace LSQUERY.Tests
         }
 
         [Theory]
-        [InlineData("#NOLOG IN\n#NOLOG OUT\n", "false", false, "Checkins Enabled? \tYes", "Checkouts Enabled? \tYes", "Overwrite Citrix Log? \tFalse", "XenApp Installed? \tFalse")]
-        [InlineData("# logs everything\n", "true", true, "Checkins Enabled? \tNo", "Checkouts Enabled? \tNo", "Overwrite Citrix Log? \tTrue", "XenApp Installed? \tTrue")]
-        [InlineData("", null, false, "Server.xml: \tServer.xml Missing")]
-        public void CollectReportsLoggingServerXmlAndXenApp(string citrixOpt, string logOverwrite, bool xenApp, params string[] expected)
+        [InlineData("#NOLOG IN\n#NOLOG OUT\n", "false", false, "11.17.2.45000", "Checkins Enabled? \tYes", "Checkouts Enabled? \tYes", "Overwrite Citrix Log? \tFalse", "XenApp Installed? \tFalse")]
+        [InlineData("# logs everything\n", "true", true, "11.18.0.1", "Checkins Enabled? \tNo", "Checkouts Enabled? \tNo", "Overwrite Citrix Log? \tTrue", "XenApp Installed? \tTrue",
+            "Product Version: \t11.18.0.1")]
+        [InlineData("", null, false, "11.17.2.45000", "Server.xml: \tServer.xml Missing")]
+        public void CollectReportsVersionLoggingServerXmlAndXenApp(string citrixOpt, string logOverwrite, bool xenApp, string productVersion, params string[] expected)
         {
             StandIn.SetUp();
             File.WriteAllText(Path.Combine(StandIn.Licensing, "MyFiles", "citrix.opt"), citrixOpt);
@@ -131,6 +132,7 @@ namespace LSQUERY.Tests
             {
                 Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Obrotro\Roles\XenApp").Close();
             }
+            Registry.SetValue(@"HKEY_LOCAL_MACHINE\" + StandIn.InstallKey, "ProductVersion", productVersion);
             try
             {
                 using (var app = new Running())
@@ -145,6 +147,7 @@ namespace LSQUERY.Tests
             finally
             {
                 Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\Obrotro", false);
+                Registry.SetValue(@"HKEY_LOCAL_MACHINE\" + StandIn.InstallKey, "ProductVersion", "11.17.2.45000");
             }
         }
     }

@@ -76,6 +76,14 @@ namespace LSQUERY
                 set { p_LSInstallDir = value; }
             }
             #endregion
+            #region GlobalWSLInstallDir
+            static string p_WSLInstallDir = "";
+            public static string g_WSLInstallDir
+            {
+                get { return p_WSLInstallDir; }
+                set { p_WSLInstallDir = value; }
+            }
+            #endregion
             #region GlobalOperatingSystemVersion
             static object p_operatingSystemVersion = "";
             public static object g_operatingSystemVersion
