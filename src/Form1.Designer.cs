@@ -26,7 +26,7 @@ namespace LSQUERY
                             System.IO.File.AppendAllText(GlobalSystemInfoClass.g_LicInfoRptName, "WSL Installation Directory: " + '\t' +
                                 "No License Server Registry Information Found. Ensure Citrix Licensing is installed on this server." +
                                 Environment.NewLine);
-                            this.Close(); 
+                            this.Invoke((MethodInvoker)(() => this.Close()));
                             return;
                         }
                             
@@ -45,7 +45,7 @@ namespace LSQUERY
                             System.IO.File.AppendAllText(GlobalSystemInfoClass.g_LicInfoRptName, "WSL Installation Directory: " + '\t' +
                                 "No License Server Registry Information Found. Ensure Citrix Licensing is installed on this server." +
                                 Environment.NewLine);
-                            this.Close();
+                            this.Invoke((MethodInvoker)(() => this.Close()));
                             return;
                         }
 

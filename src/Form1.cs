@@ -52,7 +52,7 @@ namespace LSQUERY
                             rtbServiceDetails.AppendText("Status: \t\t" + r.Status + Environment.NewLine);
                         }
 
-                        if (r.Status.ToString().ToLower() == "running")
+                        if (r.Status.ToString().ToLower() != "stopped")
                         {
                             rtbServiceDetails.AppendText("Status: \t\t" + r.Status + Environment.NewLine);
                         }
@@ -113,6 +113,8 @@ namespace LSQUERY
                 delegate()
                 {
                     gbNetstat.Visible = true;
+                    dgvNetstat.DefaultCellStyle.BackColor = Color.White;
+                    dgvNetstat.DefaultCellStyle.ForeColor = Color.Black;
                 }
             ));
 
@@ -121,9 +123,6 @@ namespace LSQUERY
             string strLicInfoLoc = Path.GetDirectoryName(Application.ExecutablePath);
 
             string sourcefile = strLicInfoLoc + "\\" + GlobalSystemInfoClass.g_hostName + "\\WinInfo\\Ports.txt";
-
-            dgvNetstat.DefaultCellStyle.BackColor = Color.White;
-            dgvNetstat.DefaultCellStyle.ForeColor = Color.Black;
 
             DataSet dataset = new DataSet();
             StreamReader reader = new StreamReader(sourcefile);
@@ -135,6 +134,7 @@ namespace LSQUERY
             dataset.Tables[strCommand].Columns.Add("State");
 
             string fileContents = reader.ReadToEnd();
+            reader.Close();
 
             string[] lines = fileContents.Split(new[] { Environment.NewLine }, StringSplitOptions.None);
             foreach (string line in lines)
@@ -142,7 +142,6 @@ namespace LSQUERY
                 string[] tokens = line.Split(delimiter.ToCharArray());
                 dataset.Tables[strCommand].Rows.Add(tokens);
             }
-            reader.Close();
 
             this.Invoke(new MethodInvoker(delegate() { dgvNetstat.DataSource = dataset.Tables[strCommand]; }));
         }
@@ -180,7 +179,7 @@ namespace LSQUERY
         #region bgwCompressFiles
         private void bgwCompressFiles_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            if (File.Exists(Path.GetDirectoryName(Application.ExecutablePath) + "\\" + GlobalServicesClass.g_dt))
+            if (e.Error == null && File.Exists(Path.GetDirectoryName(Application.ExecutablePath) + "\\" + GlobalServicesClass.g_dt))
             {
                 pbActivityIndicator.Visible = false;
                 lblCompressing.Visible = false;
@@ -188,6 +187,7 @@ namespace LSQUERY
                 lblCompressComplete.Text = "Files compressed to " + Path.GetDirectoryName(Application.ExecutablePath) + "\\" + GlobalServicesClass.g_dt.ToString();
                 linkLBLAutoSupport.Visible = true;
                 toolStrip2.Visible = false;
+                bgwCleanUp.RunWorkerAsync();
             }
             else {
                 pbActivityIndicator.Visible = false;
@@ -196,7 +196,6 @@ namespace LSQUERY
                 lblCompressing.Visible = false;
                 toolStrip2.Visible = false;
             }
-            bgwCleanUp.RunWorkerAsync();
         }
         #endregion
 
@@ -223,7 +222,7 @@ namespace LSQUERY
 
             if (openFileDialog.ShowDialog() == DialogResult.OK)
             {
-                UnzipFolderName.g_UnZipFolderLoc = openFileDialog.FileName.Replace(".zip", "");
+                UnzipFolderName.g_UnZipFolderLoc = Path.ChangeExtension(openFileDialog.FileName, null);
                 UnzipFolderName.g_ZipFileName = openFileDialog.FileName;
 
                 try
@@ -243,6 +242,8 @@ namespace LSQUERY
                 catch (Exception x2)
                 {
                     MessageBox.Show("Error: Could not read file from disk. Original error: " + x2.Message);
+                    pbActivityIndicator.Visible = false;
+                    return;
                 }
                 toolStrip2.Visible = true;
                 tsbOpenEventLogLoc.Visible = true;
@@ -259,6 +260,8 @@ namespace LSQUERY
                 {
                     lblParsing.Visible = true;
                     gbWinInfo.Visible = true;
+                    dgvWinInfo.DefaultCellStyle.BackColor = Color.White;
+                    dgvWinInfo.DefaultCellStyle.ForeColor = Color.Black;
                 }
             ));
 
@@ -267,9 +270,6 @@ namespace LSQUERY
             string strLicInfoLoc = Path.GetDirectoryName(Application.ExecutablePath);
 
             string sourcefile = UnzipFolderName.g_UnZipFolderLoc + "\\WinInfo\\SysInfo.txt";
-
-            dgvWinInfo.DefaultCellStyle.BackColor = Color.White;
-            dgvWinInfo.DefaultCellStyle.ForeColor = Color.Black;
 
 
             DataSet dataset = new DataSet();
@@ -281,6 +281,7 @@ namespace LSQUERY
 
 
             string fileContents = reader.ReadToEnd();
+            reader.Close();
 
             string[] lines = fileContents.Split(new[] { Environment.NewLine }, StringSplitOptions.None);
             foreach (string line in lines)
@@ -288,7 +289,6 @@ namespace LSQUERY
                 string[] tokens = line.Split(delimiter.ToCharArray());
                 dataset.Tables[strCommand].Rows.Add(tokens);
             }
-            reader.Close();
 
             this.Invoke(new MethodInvoker(delegate() { dgvWinInfo.DataSource = dataset.Tables[strCommand]; }));
         }
@@ -308,6 +308,8 @@ namespace LSQUERY
                 delegate()
                 {
                     gbLicSvrDetails.Visible = true;
+                    dgvLicSvrDetails.DefaultCellStyle.BackColor = Color.White;
+                    dgvLicSvrDetails.DefaultCellStyle.ForeColor = Color.Black;
                 }
             ));
 
@@ -317,9 +319,6 @@ namespace LSQUERY
 
             string sourcefile = UnzipFolderName.g_UnZipFolderLoc + "\\LSInfo\\LSInfo.txt";
 
-            dgvLicSvrDetails.DefaultCellStyle.BackColor = Color.White;
-            dgvLicSvrDetails.DefaultCellStyle.ForeColor = Color.Black;
-            
             DataSet dataset = new DataSet();
             StreamReader reader = new StreamReader(sourcefile);
 
@@ -329,6 +328,7 @@ namespace LSQUERY
 
 
             string fileContents = reader.ReadToEnd();
+            reader.Close();
 
             string[] lines = fileContents.Split(new[] { Environment.NewLine }, StringSplitOptions.None);
             foreach (string line in lines)
@@ -336,7 +336,6 @@ namespace LSQUERY
                 string[] tokens = line.Split(delimiter.ToCharArray());
                 dataset.Tables[strCommand].Rows.Add(tokens);
             }
-            reader.Close();
 
             this.Invoke(new MethodInvoker(delegate() { dgvLicSvrDetails.DataSource = dataset.Tables[strCommand]; }));
         }
@@ -356,6 +355,8 @@ namespace LSQUERY
                 delegate()
                 {
                     gbProcesses.Visible = true; 
+                    dgvProcesses.DefaultCellStyle.BackColor = Color.White;
+                    dgvProcesses.DefaultCellStyle.ForeColor = Color.Black;
                 }
             ));
 
@@ -365,8 +366,6 @@ namespace LSQUERY
 
             
             string sourcefile = UnzipFolderName.g_UnZipFolderLoc + "\\WinInfo\\ProcessInfo.txt";
-            dgvProcesses.DefaultCellStyle.BackColor = Color.White;
-            dgvProcesses.DefaultCellStyle.ForeColor = Color.Black;
             
             
             DataSet dataset = new DataSet();
@@ -378,6 +377,7 @@ namespace LSQUERY
             dataset.Tables[strCommand].Columns.Add("IsResponding");
 
             string fileContents = reader.ReadToEnd();
+            reader.Close();
 
             string[] lines = fileContents.Split(new[] { Environment.NewLine }, StringSplitOptions.None);
             foreach (string line in lines)
@@ -385,7 +385,6 @@ namespace LSQUERY
                 string[] tokens = line.Split(delimiter.ToCharArray());
                 dataset.Tables[strCommand].Rows.Add(tokens);
             }
-            reader.Close();
 
             this.Invoke(new MethodInvoker(delegate() { dgvProcesses.DataSource = dataset.Tables[strCommand]; }));
         }
@@ -429,6 +428,8 @@ namespace LSQUERY
                 delegate()
                 {
                     gbNetstat.Visible = true;
+                    dgvNetstat.DefaultCellStyle.BackColor = Color.White;
+                    dgvNetstat.DefaultCellStyle.ForeColor = Color.Black;
                 }
             ));
 
@@ -437,9 +438,6 @@ namespace LSQUERY
             string strLicInfoLoc = Path.GetDirectoryName(Application.ExecutablePath);
 
             string sourcefile = UnzipFolderName.g_UnZipFolderLoc + "\\WinInfo\\Ports.txt";
-
-            dgvNetstat.DefaultCellStyle.BackColor = Color.White;
-            dgvNetstat.DefaultCellStyle.ForeColor = Color.Black;
 
             DataSet dataset = new DataSet();
             StreamReader reader = new StreamReader(sourcefile);
@@ -451,6 +449,7 @@ namespace LSQUERY
             dataset.Tables[strCommand].Columns.Add("State");
 
             string fileContents = reader.ReadToEnd();
+            reader.Close();
 
             string[] lines = fileContents.Split(new[] { Environment.NewLine }, StringSplitOptions.None);
             foreach (string line in lines)
@@ -458,7 +457,6 @@ namespace LSQUERY
                 string[] tokens = line.Split(delimiter.ToCharArray());
                 dataset.Tables[strCommand].Rows.Add(tokens);
             }
-            reader.Close();
 
             this.Invoke(new MethodInvoker(delegate() { dgvNetstat.DataSource = dataset.Tables[strCommand]; }));
         }
@@ -503,7 +501,7 @@ namespace LSQUERY
                             rtbServiceDetails.AppendText("Status: \t\t" + r.Status + Environment.NewLine);
                         }
 
-                        if (r.Status.ToString().ToLower() == "running")
+                        if (r.Status.ToString().ToLower() != "stopped")
                         {
                             rtbServiceDetails.AppendText("Status: \t\t" + r.Status + Environment.NewLine);
                         }
@@ -577,6 +575,7 @@ namespace LSQUERY
                 else 
                 {
                     File.AppendAllText(GlobalSystemInfoClass.g_LicInfoRptName, "XenApp Installed? \tTrue" + Environment.NewLine);
+                    localRegKey.Close();
                 }
             }
             catch (Exception e2)
@@ -607,7 +606,7 @@ namespace LSQUERY
                     if (localRegKey == null)
                     {
                         File.AppendAllText(GlobalSystemInfoClass.g_UDADMINInfoRptName, "No License Server Registry Information Found. Ensure Obrotro Licensing is installed on this server." + Environment.NewLine);
-                        this.Close();
+                        this.Invoke((MethodInvoker)(() => this.Close()));
                         return;
                     }
                     string installDir = localRegKey.GetValue("LS_Install_Dir").ToString();
@@ -625,6 +624,7 @@ namespace LSQUERY
                     proc.Start();
                     var result = proc.StandardOutput;
                     File.AppendAllText(GlobalSystemInfoClass.g_UDADMINInfoRptName, result.ReadToEnd());
+                    proc.Close();
                 }
                 else
                 {
@@ -632,7 +632,7 @@ namespace LSQUERY
                     if (localRegKey == null)
                     {
                         File.AppendAllText(GlobalSystemInfoClass.g_UDADMINInfoRptName, "No License Server Registry Information Found. Ensure Obrotro Licensing is installed on this server." + Environment.NewLine);
-                        this.Close();
+                        this.Invoke((MethodInvoker)(() => this.Close()));
                         return;
                     }
                     string installDir = localRegKey.GetValue("LS_Install_Dir").ToString();
@@ -650,6 +650,7 @@ namespace LSQUERY
                     proc.Start();
                     var result = proc.StandardOutput;
                     File.AppendAllText(GlobalSystemInfoClass.g_UDADMINInfoRptName, result.ReadToEnd());
+                    proc.Close();
                 }
             }
             catch (Exception x)

@@ -738,13 +738,14 @@ namespace LSQUERY
 
         /// <summary>
         /// -nogui: the same collection as the Collect button, with the window never shown; the program ends when it has cleaned up,
-        /// or when a failed check closes the form
+        /// when the compression failed (the folder stays), or when a failed check closes the form
         /// </summary>
         public void CollectNoGui()
         {
             CreateHandle();
             FormClosed += delegate { Application.Exit(); };
             bgwCleanUp.RunWorkerCompleted += delegate { Application.Exit(); };
+            bgwCompressFiles.RunWorkerCompleted += delegate { if (!bgwCleanUp.IsBusy) Application.Exit(); };
             tsBtnCollect_Click(this, EventArgs.Empty);
         }
 
