@@ -63,7 +63,7 @@ namespace System.Management
                     properties["Caption"] = Field("/etc/os-release", "PRETTY_NAME").Trim('"');
                     properties["Version"] = Read("/proc/sys/kernel/osrelease");
                     properties["CountryCode"] = "";
-                    properties["CSDVersion"] = "";
+                    properties["CSDVersion"] = null; // no service pack here, and WMI answers null where none is installed
                     properties["OperatingSystemSKU"] = "";
                     break;
                 case "win32_processor":

@@ -214,7 +214,7 @@ namespace LSQUERY
                         GlobalSystemInfoClass.g_Caption = queryObj["Caption"];
                         GlobalSystemInfoClass.g_csdVersion = queryObj["CSDVersion"];
                         File.AppendAllText(GlobalSystemInfoClass.g_SysInfoRptName, "Caption" + "\t" + GlobalSystemInfoClass.g_Caption.ToString() + System.Environment.NewLine);
-                        File.AppendAllText(GlobalSystemInfoClass.g_SysInfoRptName, "CSDVersion" + "\t" + GlobalSystemInfoClass.g_csdVersion.ToString() + System.Environment.NewLine);
+                        File.AppendAllText(GlobalSystemInfoClass.g_SysInfoRptName, "CSDVersion" + "\t" + GlobalSystemInfoClass.g_csdVersion + System.Environment.NewLine);
 
 
                     });//invoke 1
@@ -470,6 +470,11 @@ namespace LSQUERY
             IPGlobalProperties properties = IPGlobalProperties.GetIPGlobalProperties();
             IPEndPoint[] tcpListenInfoArray = properties.GetActiveTcpListeners();
             TcpConnectionInformation[] tcpConnectionInfoArray = properties.GetActiveTcpConnections();
+
+            foreach (IPEndPoint tcpListenInfo in tcpListenInfoArray)
+            {
+                File.AppendAllText(GlobalSystemInfoClass.g_netstatRptName, "TCP" + "\t" + tcpListenInfo.ToString() + "\t\t" + TcpState.Listen.ToString() + System.Environment.NewLine);
+            }
 
             foreach (TcpConnectionInformation tcpInfo in tcpConnectionInfoArray)
             {
