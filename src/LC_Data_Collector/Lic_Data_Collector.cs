@@ -527,7 +527,12 @@ namespace LSQUERY
 
         private void bgwParseNOWSysInfo_DoWork(object sender, DoWorkEventArgs e)
         {
-            this.Invoke((MethodInvoker)(() => gbWinInfo.Visible = true));
+            this.Invoke((MethodInvoker)(() =>
+            {
+                gbWinInfo.Visible = true;
+                dgvWinInfo.DefaultCellStyle.BackColor = System.Drawing.Color.White;
+                dgvWinInfo.DefaultCellStyle.ForeColor = System.Drawing.Color.Black;
+            }));
             string rT = "\t";
             string dataTableName = "SystemInfo";
             string defLoc = Path.GetDirectoryName(Application.ExecutablePath);
@@ -536,11 +541,6 @@ namespace LSQUERY
 
             string[] splitted;
 
-            this.Invoke((MethodInvoker)(() =>
-            {
-                dgvWinInfo.DefaultCellStyle.BackColor = System.Drawing.Color.White;
-                dgvWinInfo.DefaultCellStyle.ForeColor = System.Drawing.Color.Black;
-            }));
             DataSet dataset = new DataSet();
             StreamReader readFile = new StreamReader(fileName);
             dataset.Tables.Add(dataTableName);
@@ -559,7 +559,12 @@ namespace LSQUERY
 
         private void bgwParseNOWLSInfo_DoWork(object sender, DoWorkEventArgs e)
         {
-            this.Invoke((MethodInvoker)(() => gbLicSvrDetails.Visible = true));
+            this.Invoke((MethodInvoker)(() =>
+            {
+                gbLicSvrDetails.Visible = true;
+                dgvLicSvrDetails.DefaultCellStyle.BackColor = System.Drawing.Color.White;
+                dgvLicSvrDetails.DefaultCellStyle.ForeColor = System.Drawing.Color.Black;
+            }));
             string rT = "\t";
             string dataTableName = "LSInfo";
             string defLoc = Path.GetDirectoryName(Application.ExecutablePath);
@@ -567,11 +572,6 @@ namespace LSQUERY
 
             string[] splitted;
 
-            this.Invoke((MethodInvoker)(() =>
-            {
-                dgvLicSvrDetails.DefaultCellStyle.BackColor = System.Drawing.Color.White;
-                dgvLicSvrDetails.DefaultCellStyle.ForeColor = System.Drawing.Color.Black;
-            }));
             DataSet dataset = new DataSet();
             StreamReader readFile = new StreamReader(fileName);
             dataset.Tables.Add(dataTableName);
@@ -595,7 +595,12 @@ namespace LSQUERY
 
         private void bgwParseNOWProcesses_DoWork(object sender, DoWorkEventArgs e)
         {
-            this.Invoke((MethodInvoker)(() => gbProcesses.Visible = true));
+            this.Invoke((MethodInvoker)(() =>
+            {
+                gbProcesses.Visible = true;
+                dgvProcesses.DefaultCellStyle.BackColor = System.Drawing.Color.White;
+                dgvProcesses.DefaultCellStyle.ForeColor = System.Drawing.Color.Black;
+            }));
             string rT = "\t";
             string dataTableName = "ProcessInfo";
             string defLoc = Path.GetDirectoryName(Application.ExecutablePath);
@@ -603,11 +608,6 @@ namespace LSQUERY
 
             string[] splitted;
 
-            this.Invoke((MethodInvoker)(() =>
-            {
-                dgvProcesses.DefaultCellStyle.BackColor = System.Drawing.Color.White;
-                dgvProcesses.DefaultCellStyle.ForeColor = System.Drawing.Color.Black;
-            }));
             DataSet dataset = new DataSet();
             StreamReader readFile = new StreamReader(fileName);
             dataset.Tables.Add(dataTableName);
