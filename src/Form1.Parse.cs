@@ -147,7 +147,7 @@ namespace LSQUERY
         }
         #endregion
 
-        #region MyRegion
+        #region bgwParseNOWSvsXML
         private void bgwParseNOWSvsXML_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             bgwParseNOWNetstat.RunWorkerAsync();

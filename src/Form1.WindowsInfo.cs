@@ -198,7 +198,7 @@ namespace LSQUERY
                     File.AppendAllText(GlobalSystemInfoClass.g_SysInfoRptName, "OperatingSystemVersion" + "\t" + GlobalSystemInfoClass.g_operatingSystemVersion + System.Environment.NewLine);
 
 
-                }); // invoke ric
+                });
             }
 
             //Win32_opertingSystem Values
@@ -217,7 +217,7 @@ namespace LSQUERY
                         File.AppendAllText(GlobalSystemInfoClass.g_SysInfoRptName, "CSDVersion" + "\t" + GlobalSystemInfoClass.g_csdVersion + System.Environment.NewLine);
 
 
-                    });//invoke 1
+                    });
                 }
             }
             catch (ManagementException err)
@@ -268,7 +268,7 @@ namespace LSQUERY
                         File.AppendAllText(GlobalSystemInfoClass.g_SysInfoRptName, "TotalPhysicalMemory" + "\t" + GlobalSystemInfoClass.g_totalphysicalMemory + " Bytes" + System.Environment.NewLine);
                         File.AppendAllText(GlobalSystemInfoClass.g_SysInfoRptName, "TotalPhysicalMemory" + "\t" + GlobalSystemInfoClass.g_totalphysicalMemoryGB.ToString() + " GB" + System.Environment.NewLine);
 
-                    }); // invoke ric
+                    });
                 }
             }
             catch (ManagementException err)
@@ -292,7 +292,7 @@ namespace LSQUERY
                         GlobalSystemInfoClass.g_totalphysicalMemory = queryObj["TotalPhysicalMemory"];
                         GlobalSystemInfoClass.g_totalphysicalMemoryGB = Convert.ToInt64(GlobalSystemInfoClass.g_totalphysicalMemory) / (1024 * 1024 * 1024);
                         GlobalSystemInfoClass.g_systemType = queryObj["SystemType"];
-                    }); //invoke1
+                    });
                 }
             }
             catch (ManagementException err)
@@ -317,7 +317,7 @@ namespace LSQUERY
                         File.AppendAllText(GlobalSystemInfoClass.g_SysInfoRptName, "TotalPhysicalMemory" + "\t" + GlobalSystemInfoClass.g_totalphysicalMemory + " Bytes " + System.Environment.NewLine);
                         File.AppendAllText(GlobalSystemInfoClass.g_SysInfoRptName, "TotalPhysicalMemory" + "\t" + GlobalSystemInfoClass.g_totalphysicalMemoryGB.ToString() + " GB" + System.Environment.NewLine);
 
-                    }); //invoke 1
+                    });
                 }
             }
             catch (ManagementException err)
@@ -341,7 +341,7 @@ namespace LSQUERY
                         File.AppendAllText(GlobalSystemInfoClass.g_SysInfoRptName, "Processor" + "\t" + GlobalSystemInfoClass.g_processorName + System.Environment.NewLine);
 
 
-                    });//invoke 1
+                    });
                 }
             }
             catch (ManagementException err)
@@ -368,7 +368,7 @@ namespace LSQUERY
                         File.AppendAllText(GlobalSystemInfoClass.g_SysInfoRptName, "BiosSerialnum" + "\t" + GlobalSystemInfoClass.g_biosSerialnum + System.Environment.NewLine);
                         File.AppendAllText(GlobalSystemInfoClass.g_SysInfoRptName, "\t" + System.Environment.NewLine);
 
-                    });//invoke 1
+                    });
                 }
             }
             catch (ManagementException err)
@@ -524,7 +524,7 @@ namespace LSQUERY
 
                 this.Invoke((MethodInvoker)delegate ()
                 {
-                }); //Invoke
+                });
             }
             catch (UnauthorizedAccessException ex)
             {
@@ -559,7 +559,7 @@ namespace LSQUERY
 
                 this.Invoke((MethodInvoker)delegate ()
                 {
-                }); //Invoke
+                });
             }
             catch (UnauthorizedAccessException ex)
             {

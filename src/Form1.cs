@@ -567,7 +567,6 @@ namespace LSQUERY
             }
         }
 
-        /* NETSTAT PROCS PART */
         private void GetNetstat()
         {
             IPGlobalProperties properties = IPGlobalProperties.GetIPGlobalProperties();
@@ -584,7 +583,6 @@ namespace LSQUERY
             {
             }
         }
-        /* NETSTAT PROCS PART END */
 
         private void CreateReport()
         {

@@ -16,7 +16,7 @@ namespace LSQUERY
         static extern bool AttachConsole(int dwProcessId);
 
 
-        /// Summ: The main entry point for the application.
+        /// <summary>The main entry point for the application.</summary>
 
         [STAThread]
         static void Main(string[] args)
