@@ -15,11 +15,9 @@ namespace LSQUERY
             {
                 try
                 {
-                    string bitSizeInKey = IntPtr.Size.ToString();
-                    string _32bitSize = "8";
                     Microsoft.Win32.RegistryKey rkWSL;
 
-                    if (bitSizeInKey.Equals(_32bitSize)){
+                    if (IntPtr.Size == 8){
                         rkWSL = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("SOFTWARE\\WOW6432Node\\Citrix\\LicenseServer\\Install"); 
                         if (rkWSL == null)
                         {

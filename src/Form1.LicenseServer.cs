@@ -22,11 +22,9 @@ namespace LSQUERY
             // Detecting License Installation Directory
             try
             {
-                string sInt = IntPtr.Size.ToString();
-                const string strCompare = "8";
                 RegistryKey rk;
 
-                if (sInt.Equals(strCompare))
+                if (IntPtr.Size == 8)
                 {
                     //Compare result.
                     rk = Registry.LocalMachine.OpenSubKey("SOFTWARE\\WOW6432Node\\Citrix\\LicenseServer\\Install");
@@ -107,11 +105,8 @@ namespace LSQUERY
 
             try
             {
-                string sInt = IntPtr.Size.ToString();
-                const string strCompare = "8";
-
                 //Compare result.
-                if (sInt.Equals(strCompare))
+                if (IntPtr.Size == 8)
                 {
                     RegistryKey rk;
                     rk = Registry.LocalMachine.OpenSubKey("SOFTWARE\\WOW6432Node\\Citrix\\LicenseServer\\Install");
@@ -161,11 +156,8 @@ namespace LSQUERY
 
             try
             {
-                string sInt = IntPtr.Size.ToString();
-                const string strCompare = "8";
-
                 //Compare result.
-                if (sInt.Equals(strCompare))
+                if (IntPtr.Size == 8)
                 {
                     RegistryKey rk;
                     rk = Registry.LocalMachine.OpenSubKey("SOFTWARE\\WOW6432Node\\Citrix\\LicenseServer\\Install");
@@ -260,10 +252,8 @@ namespace LSQUERY
 
         private void bgwParseServerXML_DoWork(object sender, DoWorkEventArgs e)
         {
-            string sInt = IntPtr.Size.ToString();
-            const string strCompare = "8";
             RegistryKey rk;
-            if (sInt.Equals(strCompare))
+            if (IntPtr.Size == 8)
             {
                 rk = Registry.LocalMachine.OpenSubKey("SOFTWARE\\WOW6432Node\\Citrix\\LicenseServer\\Install");
                 if (rk == null)
@@ -368,12 +358,10 @@ namespace LSQUERY
             GlobalSystemInfoClass.g_LMStatInfoRptName = Path.GetDirectoryName(Application.ExecutablePath) + "\\" + GlobalSystemInfoClass.g_hostName + "\\LSInfo\\LSMStat.txt";
             try
             {
-                string sInt = IntPtr.Size.ToString();
-                const string strCompare = "8";
                 RegistryKey rk;
 
                 //Compare result.
-                if (sInt.Equals(strCompare))
+                if (IntPtr.Size == 8)
                 {
                     rk = Registry.LocalMachine.OpenSubKey("SOFTWARE\\WOW6432Node\\Citrix\\LicenseServer\\Install");
                     if (rk == null)

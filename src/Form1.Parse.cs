@@ -598,9 +598,7 @@ namespace LSQUERY
             GlobalSystemInfoClass.g_UDADMINInfoRptName = Path.GetDirectoryName(Application.ExecutablePath) + "\\" + GlobalSystemInfoClass.g_hostName + "\\LSInfo\\UDADMIN.txt";
             try
             {
-                string bits = IntPtr.Size.ToString();
-                string strBits = "8";
-                if (bits.Equals(strBits))
+                if (IntPtr.Size == 8)
                 {
                     RegistryKey localRegKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\WOW6432Node\Citrix\LicenseServer\Install");
                     if (localRegKey == null)

@@ -620,9 +620,7 @@ namespace LSQUERY
             bool supported = false;
             try
             {
-                string _32BWindows = IntPtr.Size.ToString();
-                string _32BWindows2 = "8";
-                if (_32BWindows.Equals(_32BWindows2))
+                if (IntPtr.Size == 8)
                 {
                     RegistryKey rk = Registry.LocalMachine.OpenSubKey("SOFTWARE\\WOW6432Node\\Citrix\\LicenseServer\\Install");
                     if (rk == null)
