@@ -38,11 +38,9 @@ namespace LSQUERY
                     string minLicenseVer = "11.9", productVer = (string)rk.GetValue("ProductVersion");
 
                     Version iminLicenseVer, iproductVer;
-                    long difference;
                     iminLicenseVer = new Version(minLicenseVer);
                     iproductVer = new Version(productVer);
 
-                    difference = iminLicenseVer.CompareTo(iproductVer);
                     if (iproductVer >= iminLicenseVer)
                     {
                         File.AppendAllText(GlobalSystemInfoClass.g_LicInfoRptName, "License Version: \t" + rk.GetValue("Version").ToString() + Environment.NewLine);
@@ -71,11 +69,9 @@ namespace LSQUERY
                     string minLicenseVer = "11.9", productVer = (string)rk.GetValue("ProductVersion");
 
                     Version iminLicenseVer, iproductVer;
-                    long difference;
                     iminLicenseVer = new Version(minLicenseVer);
                     iproductVer = new Version(productVer);
 
-                    difference = iminLicenseVer.CompareTo(iproductVer);
                     if (iproductVer >= iminLicenseVer)
                     {
                         File.AppendAllText(GlobalSystemInfoClass.g_LicInfoRptName, "License Version: \t" + rk.GetValue("Version").ToString() + Environment.NewLine);
@@ -282,7 +278,6 @@ namespace LSQUERY
                     XmlNode webServer = serverxml.SelectSingleNode("/configuration/webServer");
                     string strmgmtport = webServer.Attributes["port"].InnerText;
                     File.AppendAllText(GlobalSystemInfoClass.g_LicInfoRptName, "Mgmt Port: \t" + strmgmtport.ToString() + Environment.NewLine);
-                    XmlNode logOverwrite = serverxml.SelectSingleNode("/configuration/licenseServer/vendorDaemons/daemon");
                     string strlogOverwrite = daemon.Attributes["logOverwrite"].InnerText;
                     if (strlogOverwrite.ToString() == "true")
                     {
@@ -326,7 +321,6 @@ namespace LSQUERY
                     XmlNode webServer = serverxml.SelectSingleNode("/configuration/webServer");
                     string strmgmtport = webServer.Attributes["port"].InnerText;
                     File.AppendAllText(GlobalSystemInfoClass.g_LicInfoRptName, "Mgmt Port: \t" + strmgmtport.ToString() + Environment.NewLine);
-                    XmlNode logOverwrite = serverxml.SelectSingleNode("/configuration/licenseServer/vendorDaemons/daemon");
                     string strlogOverwrite = daemon.Attributes["logOverwrite"].InnerText;
                     if (strlogOverwrite.ToString() == "true")
                     {

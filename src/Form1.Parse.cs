@@ -231,8 +231,6 @@ namespace LSQUERY
                     {
                         using (myStream)
                         {
-                            var extractFileName = Path.GetFileName(openFileDialog.FileName);
-
                             if (!Directory.Exists(UnzipFolderName.g_UnZipFolderLoc)) Directory.CreateDirectory(UnzipFolderName.g_UnZipFolderLoc);
                             FastZip fz = new FastZip();
                             fz.ExtractZip(UnzipFolderName.g_ZipFileName, UnzipFolderName.g_UnZipFolderLoc, null);
@@ -267,7 +265,6 @@ namespace LSQUERY
 
             string delimiter = "\t";
             string strCommand = "SystemInfo";
-            string strLicInfoLoc = Path.GetDirectoryName(Application.ExecutablePath);
 
             string sourcefile = UnzipFolderName.g_UnZipFolderLoc + "\\WinInfo\\SysInfo.txt";
 
@@ -315,7 +312,6 @@ namespace LSQUERY
 
             string delimiter = "\t";
             string strCommand = "LSInfo";
-            string strLicInfoLoc = Path.GetDirectoryName(Application.ExecutablePath);
 
             string sourcefile = UnzipFolderName.g_UnZipFolderLoc + "\\LSInfo\\LSInfo.txt";
 
@@ -362,7 +358,6 @@ namespace LSQUERY
 
             string delimiter = "\t";
             string strCommand = "ProcessInfo";
-            string strLicInfoLoc = Path.GetDirectoryName(Application.ExecutablePath);
 
             
             string sourcefile = UnzipFolderName.g_UnZipFolderLoc + "\\WinInfo\\ProcessInfo.txt";
@@ -435,7 +430,6 @@ namespace LSQUERY
 
             string delimiter = "\t";
             string strCommand = "Netstat";
-            string strLicInfoLoc = Path.GetDirectoryName(Application.ExecutablePath);
 
             string sourcefile = UnzipFolderName.g_UnZipFolderLoc + "\\WinInfo\\Ports.txt";
 
@@ -477,7 +471,6 @@ namespace LSQUERY
                 {
                     rtbServiceDetails.Text = "";
                     gbServiceDetails.Visible = true;
-                    string executableLocation = Path.GetDirectoryName(Application.ExecutablePath);
                     XDocument xdoc = XDocument.Load(UnzipFolderName.g_UnZipFolderLoc + "\\WinInfo\\services.xml");
 
                     var results = from service in xdoc.Descendants("Service")
@@ -758,9 +751,7 @@ namespace LSQUERY
                         {
                             e.CellStyle.BackColor = Color.Red;
                         }
-                    String strValue1 = e.Value.ToString();
-                    strValue1 = strValue1.ToLower();
-                    if (strValue1.IndexOf("true") > -1)
+                    if (strValue.IndexOf("true") > -1)
                         {
                             e.CellStyle.BackColor = Color.Red;
                         }

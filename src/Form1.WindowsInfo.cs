@@ -232,10 +232,9 @@ namespace LSQUERY
             // Get the current timezone
             TimeZone localZone = TimeZone.CurrentTimeZone;
             DateTime currentDate = System.DateTime.Now;
-            string system = localZone.IsDaylightSavingTime(currentDate).ToString();
 
             //Add daylightsaving mode or standard mode
-            if (system == "True")
+            if (localZone.IsDaylightSavingTime(currentDate))
             {
                 this.Invoke((MethodInvoker)delegate ()
                 {
@@ -382,7 +381,6 @@ namespace LSQUERY
 
 
             // System.Net.NetworkInformation
-            IPGlobalProperties computerProperties = IPGlobalProperties.GetIPGlobalProperties();
             NetworkInterface[] nics = NetworkInterface.GetAllNetworkInterfaces();
 
             if (nics == null || nics.Length < 1)

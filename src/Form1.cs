@@ -637,7 +637,6 @@ namespace LSQUERY
                     var tLicenseVer = (string) rk.GetValue("ProductVersion");
                     var x = new Version(minsupportedLSver);
                     var y = new Version(tLicenseVer);
-                    var z = x.CompareTo(y);                    
                     if (y >= x)
                     {
                         supported = true;
@@ -671,7 +670,6 @@ namespace LSQUERY
                     var tLicenseVer = (string) rk.GetValue("ProductVersion");
                     var x = new Version(minsupportedLSver);
                     var y = new Version(tLicenseVer);
-                    var z = x.CompareTo(y);
                     if (y >= x)
                     {
                         supported = true;
