@@ -587,32 +587,32 @@ namespace LSQUERY
         private void CreateReport()
         {
             //create the file
-            var netstat = Path.GetDirectoryName(Application.ExecutablePath) + @"\LSOutput\License Server Details.txt";
-            File.WriteAllText(netstat, "====================================" + Environment.NewLine + "WINDOWS INFORMATION" + Environment.NewLine + "====================================" + Environment.NewLine);
+            var reportName = Path.GetDirectoryName(Application.ExecutablePath) + @"\LSOutput\License Server Details.txt";
+            File.WriteAllText(reportName, "====================================" + Environment.NewLine + "WINDOWS INFORMATION" + Environment.NewLine + "====================================" + Environment.NewLine);
 
-            File.AppendAllText(netstat, "====================================" + Environment.NewLine + "LICENSE SERVER DETAILS" + Environment.NewLine + "====================================" + Environment.NewLine);
+            File.AppendAllText(reportName, "====================================" + Environment.NewLine + "LICENSE SERVER DETAILS" + Environment.NewLine + "====================================" + Environment.NewLine);
 
-            File.AppendAllText(netstat, "====================================" + Environment.NewLine + "CITRIX LICENSING SERVICE DETAILS" + Environment.NewLine + "====================================" + Environment.NewLine);
+            File.AppendAllText(reportName, "====================================" + Environment.NewLine + "CITRIX LICENSING SERVICE DETAILS" + Environment.NewLine + "====================================" + Environment.NewLine);
 
-            File.AppendAllText(netstat, "====================================" + Environment.NewLine + "CITRIX LICENSING CONFIG SERVICE DETAILS" + Environment.NewLine + "====================================" + Environment.NewLine);
+            File.AppendAllText(reportName, "====================================" + Environment.NewLine + "CITRIX LICENSING CONFIG SERVICE DETAILS" + Environment.NewLine + "====================================" + Environment.NewLine);
 
-            File.AppendAllText(netstat, "====================================" + Environment.NewLine + "CITRIX LICENSING SUPPORT SERVICE DETAILS" + Environment.NewLine + "====================================" + Environment.NewLine);
+            File.AppendAllText(reportName, "====================================" + Environment.NewLine + "CITRIX LICENSING SUPPORT SERVICE DETAILS" + Environment.NewLine + "====================================" + Environment.NewLine);
 
-            File.AppendAllText(netstat, "====================================" + Environment.NewLine + "CITRIX LICENSING WMI SERVICE DETAILS" + Environment.NewLine + "====================================" + Environment.NewLine);
+            File.AppendAllText(reportName, "====================================" + Environment.NewLine + "CITRIX LICENSING WMI SERVICE DETAILS" + Environment.NewLine + "====================================" + Environment.NewLine);
 
-            File.AppendAllText(netstat, "====================================" + Environment.NewLine + "CURRENTLY RUNNING PROCESSES" + Environment.NewLine + "====================================" + Environment.NewLine);
+            File.AppendAllText(reportName, "====================================" + Environment.NewLine + "CURRENTLY RUNNING PROCESSES" + Environment.NewLine + "====================================" + Environment.NewLine);
 
-            File.AppendAllText(netstat, "====================================" + Environment.NewLine + "LMSTAT -a RESULT" + Environment.NewLine + "====================================" + Environment.NewLine);
+            File.AppendAllText(reportName, "====================================" + Environment.NewLine + "LMSTAT -a RESULT" + Environment.NewLine + "====================================" + Environment.NewLine);
 
-            File.AppendAllText(netstat, tbLMStat.Text + Environment.NewLine);
+            File.AppendAllText(reportName, tbLMStat.Text + Environment.NewLine);
 
-            File.AppendAllText(netstat, "====================================" + Environment.NewLine + "NETSTAT -a RESULT" + Environment.NewLine + "====================================" + Environment.NewLine);
+            File.AppendAllText(reportName, "====================================" + Environment.NewLine + "NETSTAT -a RESULT" + Environment.NewLine + "====================================" + Environment.NewLine);
 
-            File.AppendAllText(netstat,"====================================" + Environment.NewLine + "Logging" + Environment.NewLine + "====================================" + Environment.NewLine);
+            File.AppendAllText(reportName,"====================================" + Environment.NewLine + "Logging" + Environment.NewLine + "====================================" + Environment.NewLine);
 
-            File.AppendAllText(netstat, "====================================" + Environment.NewLine + "TOOL DETAILS" + Environment.NewLine + "====================================" + Environment.NewLine);
+            File.AppendAllText(reportName, "====================================" + Environment.NewLine + "TOOL DETAILS" + Environment.NewLine + "====================================" + Environment.NewLine);
 
-            File.AppendAllText(netstat, "Name: " + Application.ProductName + Environment.NewLine + "Version: " + Application.ProductVersion + Environment.NewLine);
+            File.AppendAllText(reportName, "Name: " + Application.ProductName + Environment.NewLine + "Version: " + Application.ProductVersion + Environment.NewLine);
         }
 
         private bool CheckLSVer()
@@ -635,9 +635,9 @@ namespace LSQUERY
                     }
                     var minsupportedLSver = "11.9";
                     var tLicenseVer = (string) rk.GetValue("ProductVersion");
-                    var x = new Version(minsupportedLSver);
-                    var y = new Version(tLicenseVer);
-                    if (y >= x)
+                    var minVersion = new Version(minsupportedLSver);
+                    var productVersion = new Version(tLicenseVer);
+                    if (productVersion >= minVersion)
                     {
                         supported = true;
                         //write info to file
@@ -668,9 +668,9 @@ namespace LSQUERY
                     }
                     var minsupportedLSver = "11.9";
                     var tLicenseVer = (string) rk.GetValue("ProductVersion");
-                    var x = new Version(minsupportedLSver);
-                    var y = new Version(tLicenseVer);
-                    if (y >= x)
+                    var minVersion = new Version(minsupportedLSver);
+                    var productVersion = new Version(tLicenseVer);
+                    if (productVersion >= minVersion)
                     {
                         supported = true;
                         //write info to file
