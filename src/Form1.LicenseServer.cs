@@ -37,11 +37,11 @@ namespace LSQUERY
 
                     string minLicenseVer = "11.9", productVer = (string)rk.GetValue("ProductVersion");
 
-                    Version iminLicenseVer, iproductVer;
-                    iminLicenseVer = new Version(minLicenseVer);
-                    iproductVer = new Version(productVer);
+                    Version minVersion, productVersion;
+                    minVersion = new Version(minLicenseVer);
+                    productVersion = new Version(productVer);
 
-                    if (iproductVer >= iminLicenseVer)
+                    if (productVersion >= minVersion)
                     {
                         File.AppendAllText(GlobalSystemInfoClass.g_LicInfoRptName, "License Version: \t" + rk.GetValue("Version").ToString() + Environment.NewLine);
                         File.AppendAllText(GlobalSystemInfoClass.g_LicInfoRptName, "Product Version: \t" + rk.GetValue("ProductVersion").ToString() + Environment.NewLine);
@@ -68,11 +68,11 @@ namespace LSQUERY
 
                     string minLicenseVer = "11.9", productVer = (string)rk.GetValue("ProductVersion");
 
-                    Version iminLicenseVer, iproductVer;
-                    iminLicenseVer = new Version(minLicenseVer);
-                    iproductVer = new Version(productVer);
+                    Version minVersion, productVersion;
+                    minVersion = new Version(minLicenseVer);
+                    productVersion = new Version(productVer);
 
-                    if (iproductVer >= iminLicenseVer)
+                    if (productVersion >= minVersion)
                     {
                         File.AppendAllText(GlobalSystemInfoClass.g_LicInfoRptName, "License Version: \t" + rk.GetValue("Version").ToString() + Environment.NewLine);
                         File.AppendAllText(GlobalSystemInfoClass.g_LicInfoRptName, "Product Version: \t" + rk.GetValue("ProductVersion").ToString() + Environment.NewLine);
@@ -424,15 +424,15 @@ namespace LSQUERY
             string sourcePath = GlobalSystemInfoClass.g_LSInstallDir + "Logs\\";
             string fileName = "";
             string destFile = defLoc + "\\" + GlobalSystemInfoClass.g_hostName.ToString() + "\\LSInfo\\Logs";
-            string srcFile = Path.Combine(destFile, fileName);
+            string destinationFile = Path.Combine(destFile, fileName);
             if (Directory.Exists(sourcePath))
             {
                 string[] files = Directory.GetFiles(sourcePath);
                 foreach (string file in files)
                 {
                     fileName = Path.GetFileName(file);
-                    srcFile = Path.Combine(destFile, fileName);
-                    File.Copy(file, srcFile, true);
+                    destinationFile = Path.Combine(destFile, fileName);
+                    File.Copy(file, destinationFile, true);
                 }
             }
             else
@@ -452,15 +452,15 @@ namespace LSQUERY
             string sourcePath = GlobalSystemInfoClass.g_LSInstallDir + "Conf\\";
             string fileName = "";
             string destFile = defLoc + "\\" + GlobalSystemInfoClass.g_hostName.ToString() + "\\LSInfo\\Conf";
-            string srcFile = Path.Combine(destFile, fileName);
+            string destinationFile = Path.Combine(destFile, fileName);
             if (Directory.Exists(sourcePath))
             {
                 string[] files = Directory.GetFiles(sourcePath);
                 foreach (string file in files)
                 {
                     fileName = Path.GetFileName(file);
-                    srcFile = Path.Combine(destFile, fileName);
-                    File.Copy(file, srcFile, true);
+                    destinationFile = Path.Combine(destFile, fileName);
+                    File.Copy(file, destinationFile, true);
                 }
             }
             else
@@ -480,15 +480,15 @@ namespace LSQUERY
             string sourcePath = GlobalSystemInfoClass.g_LSInstallDir + "..\\MyFiles\\";
             string fileName = "";
             string destFile = defLoc + "\\" + GlobalSystemInfoClass.g_hostName.ToString() + "\\LSInfo\\MyFiles";
-            string srcFile = Path.Combine(destFile, fileName);
+            string destinationFile = Path.Combine(destFile, fileName);
             if (Directory.Exists(sourcePath))
             {
                 string[] files = Directory.GetFiles(sourcePath);
                 foreach (string file in files)
                 {
                     fileName = Path.GetFileName(file);
-                    srcFile = Path.Combine(destFile, fileName);
-                    File.Copy(file, srcFile, true);
+                    destinationFile = Path.Combine(destFile, fileName);
+                    File.Copy(file, destinationFile, true);
                 }
             }
             else
@@ -515,7 +515,7 @@ namespace LSQUERY
                 dgvWinInfo.DefaultCellStyle.BackColor = System.Drawing.Color.White;
                 dgvWinInfo.DefaultCellStyle.ForeColor = System.Drawing.Color.Black;
             }));
-            string rT = "\t";
+            string delimiter = "\t";
             string dataTableName = "SystemInfo";
             string defLoc = Path.GetDirectoryName(Application.ExecutablePath);
             string fileName = defLoc + "\\" + GlobalSystemInfoClass.g_hostName + "\\WinInfo\\SysInfo.txt";
@@ -528,12 +528,12 @@ namespace LSQUERY
             dataset.Tables.Add(dataTableName);
             dataset.Tables[dataTableName].Columns.Add("Item");
             dataset.Tables[dataTableName].Columns.Add("Value");
-            string fileext = readFile.ReadToEnd();
+            string fileContents = readFile.ReadToEnd();
             readFile.Close();
-            string[] parsedtxt = fileext.Split(new[] { Environment.NewLine }, StringSplitOptions.None);
-            foreach (string list in parsedtxt)
+            string[] parsedtxt = fileContents.Split(new[] { Environment.NewLine }, StringSplitOptions.None);
+            foreach (string line in parsedtxt)
             {
-                splitted = list.Split(rT.ToCharArray());
+                splitted = line.Split(delimiter.ToCharArray());
                 dataset.Tables[dataTableName].Rows.Add(splitted);
             }
             this.Invoke((MethodInvoker)(() => dgvWinInfo.DataSource = dataset.Tables[dataTableName]));
@@ -547,7 +547,7 @@ namespace LSQUERY
                 dgvLicSvrDetails.DefaultCellStyle.BackColor = System.Drawing.Color.White;
                 dgvLicSvrDetails.DefaultCellStyle.ForeColor = System.Drawing.Color.Black;
             }));
-            string rT = "\t";
+            string delimiter = "\t";
             string dataTableName = "LSInfo";
             string defLoc = Path.GetDirectoryName(Application.ExecutablePath);
             string fileName = defLoc + "\\" + GlobalSystemInfoClass.g_hostName + "\\LSInfo\\LSInfo.txt";
@@ -559,12 +559,12 @@ namespace LSQUERY
             dataset.Tables.Add(dataTableName);
             dataset.Tables[dataTableName].Columns.Add("Item");
             dataset.Tables[dataTableName].Columns.Add("Value");
-            string fileext = readFile.ReadToEnd();
+            string fileContents = readFile.ReadToEnd();
             readFile.Close();
-            string[] parsedtxt = fileext.Split(new[] { Environment.NewLine }, StringSplitOptions.None);
-            foreach (string list in parsedtxt)
+            string[] parsedtxt = fileContents.Split(new[] { Environment.NewLine }, StringSplitOptions.None);
+            foreach (string line in parsedtxt)
             {
-                splitted = list.Split(rT.ToCharArray());
+                splitted = line.Split(delimiter.ToCharArray());
                 dataset.Tables[dataTableName].Rows.Add(splitted);
             }
             this.Invoke((MethodInvoker)(() => dgvLicSvrDetails.DataSource = dataset.Tables[dataTableName]));
@@ -583,7 +583,7 @@ namespace LSQUERY
                 dgvProcesses.DefaultCellStyle.BackColor = System.Drawing.Color.White;
                 dgvProcesses.DefaultCellStyle.ForeColor = System.Drawing.Color.Black;
             }));
-            string rT = "\t";
+            string delimiter = "\t";
             string dataTableName = "ProcessInfo";
             string defLoc = Path.GetDirectoryName(Application.ExecutablePath);
             string fileName = defLoc + "\\" + GlobalSystemInfoClass.g_hostName + "\\WinInfo\\ProcessInfo.txt";
@@ -596,12 +596,12 @@ namespace LSQUERY
             dataset.Tables[dataTableName].Columns.Add("Name");
             dataset.Tables[dataTableName].Columns.Add("ID");
             dataset.Tables[dataTableName].Columns.Add("IsResponding");
-            string fileext = readFile.ReadToEnd();
+            string fileContents = readFile.ReadToEnd();
             readFile.Close();
-            string[] parsedtxt = fileext.Split(new[] { Environment.NewLine }, StringSplitOptions.None);
-            foreach (string list in parsedtxt)
+            string[] parsedtxt = fileContents.Split(new[] { Environment.NewLine }, StringSplitOptions.None);
+            foreach (string line in parsedtxt)
             {
-                splitted = list.Split(rT.ToCharArray());
+                splitted = line.Split(delimiter.ToCharArray());
                 dataset.Tables[dataTableName].Rows.Add(splitted);
             }
             this.Invoke((MethodInvoker)(() => dgvProcesses.DataSource = dataset.Tables[dataTableName]));
