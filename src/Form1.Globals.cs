@@ -437,12 +437,12 @@ namespace LSQUERY
                 set { p_ObrotroWebServicesforLicensingDelayedAutoStart = value; }
             }
             #endregion
-            #region GlobalDate
-            static string p_dt = "";
-            public static string g_dt
+            #region GlobalZipName
+            static string p_zipName = "";
+            public static string g_zipName
             {
-                get { return p_dt; }
-                set { p_dt = value; }
+                get { return p_zipName; }
+                set { p_zipName = value; }
             }
             #endregion
         }

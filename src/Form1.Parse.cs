@@ -120,9 +120,9 @@ namespace LSQUERY
 
             string delimiter = "\t";
             string strCommand = "Netstat";
-            string strLicInfoLoc = Path.GetDirectoryName(Application.ExecutablePath);
+            string executableLocation = Path.GetDirectoryName(Application.ExecutablePath);
 
-            string sourcefile = strLicInfoLoc + "\\" + GlobalSystemInfoClass.g_hostName + "\\WinInfo\\Ports.txt";
+            string sourcefile = executableLocation + "\\" + GlobalSystemInfoClass.g_hostName + "\\WinInfo\\Ports.txt";
 
             DataSet dataset = new DataSet();
             StreamReader reader = new StreamReader(sourcefile);
@@ -166,8 +166,8 @@ namespace LSQUERY
         {
             FastZip fz = new FastZip();
             fz.CreateEmptyDirectories = true;
-            GlobalServicesClass.g_dt = string.Format(GlobalSystemInfoClass.g_hostName + "-{0:yyyy-MM-dd_hh-mm-ss-tt}.zip", DateTime.Now);
-            fz.CreateZip(Path.GetDirectoryName(Application.ExecutablePath) + "\\" + GlobalServicesClass.g_dt, Path.GetDirectoryName(Application.ExecutablePath) + "\\" + GlobalSystemInfoClass.g_hostName + "\\", true, "");
+            GlobalServicesClass.g_zipName = string.Format(GlobalSystemInfoClass.g_hostName + "-{0:yyyy-MM-dd_hh-mm-ss-tt}.zip", DateTime.Now);
+            fz.CreateZip(Path.GetDirectoryName(Application.ExecutablePath) + "\\" + GlobalServicesClass.g_zipName, Path.GetDirectoryName(Application.ExecutablePath) + "\\" + GlobalSystemInfoClass.g_hostName + "\\", true, "");
         }
 
         private void bgwCleanUp_DoWork(object sender, DoWorkEventArgs e)
@@ -179,12 +179,12 @@ namespace LSQUERY
         #region bgwCompressFiles
         private void bgwCompressFiles_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            if (e.Error == null && File.Exists(Path.GetDirectoryName(Application.ExecutablePath) + "\\" + GlobalServicesClass.g_dt))
+            if (e.Error == null && File.Exists(Path.GetDirectoryName(Application.ExecutablePath) + "\\" + GlobalServicesClass.g_zipName))
             {
                 pbActivityIndicator.Visible = false;
                 lblCompressing.Visible = false;
                 lblCompressComplete.Visible = true;
-                lblCompressComplete.Text = "Files compressed to " + Path.GetDirectoryName(Application.ExecutablePath) + "\\" + GlobalServicesClass.g_dt.ToString();
+                lblCompressComplete.Text = "Files compressed to " + Path.GetDirectoryName(Application.ExecutablePath) + "\\" + GlobalServicesClass.g_zipName.ToString();
                 linkLBLAutoSupport.Visible = true;
                 toolStrip2.Visible = false;
                 bgwCleanUp.RunWorkerAsync();
@@ -768,15 +768,15 @@ namespace LSQUERY
 
         private void bgwGetWebServicesLogs_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
-            string sourcePath = Path.GetDirectoryName(Application.ExecutablePath);
+            string defLoc = Path.GetDirectoryName(Application.ExecutablePath);
             string source = GlobalSystemInfoClass.g_WSLInstallDir + "Logs\\";
             string fileName = @"";
-            string destFile = sourcePath + "\\" + GlobalSystemInfoClass.g_hostName.ToString() + "\\LSInfo\\WebServicesForLicensing\\Logs";
+            string destFile = defLoc + "\\" + GlobalSystemInfoClass.g_hostName.ToString() + "\\LSInfo\\WebServicesForLicensing\\Logs";
             string destinationFile = System.IO.Path.Combine(destFile, fileName);
 
             if (Directory.Exists(source))
             {
-                Directory.CreateDirectory(sourcePath + "\\" + GlobalSystemInfoClass.g_hostName.ToString() + "\\LSInfo\\WebServicesForLicensing\\Logs");
+                Directory.CreateDirectory(defLoc + "\\" + GlobalSystemInfoClass.g_hostName.ToString() + "\\LSInfo\\WebServicesForLicensing\\Logs");
                 String[] files = System.IO.Directory.GetFiles(source);
                 // Copy the files and overwrite if exists
                 foreach (string s in files)
